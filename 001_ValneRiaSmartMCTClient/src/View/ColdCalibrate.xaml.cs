@@ -1,0 +1,213 @@
+using ValneRia.SmartMCT.Client.Models;
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace ValneRia.SmartMCT.Client.View
+{
+    /// <summary>
+    /// ColdCalibrate.xaml 的交互逻辑
+    /// </summary>
+    public partial class ColdCalibrate : MeterViewBase
+    {
+        public MainWindow MainWindow;
+        public ColdCalibrate()
+        {
+            this.InitializeComponent();
+        }
+
+        private void CmdSendWD_Click(object sender, RoutedEventArgs e)
+        {
+            // Both status lines are set because this one write path serves the internal tab and,
+            // through the confirm button, the external tab.
+            this.InternalShowMessage(GlobalResource.CalibrateWriting);
+            this.ExternalShowMessage(GlobalResource.CalibrateWriting);
+            // Clearing the wait flag and setting the command index to 2 hands the write to code
+            // that polls MainWinParameter; nothing is sent from this handler itself.
+            MainWinParameter.bWaitShuChu = false;
+            MainWinParameter.CmdShuChuIndex = 2;
+        }
+
+        public void InternalShowMessage(string message)
+        {
+            txtMsg.Text = message;
+        }
+
+
+        public void ExternalShowMessage(string message)
+        {
+            txtMsgExternal.Text = message;
+        }
+
+        /// <summary>
+        /// 冷量计温度内部/外部冷量选择切换事件
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void ColdEndCalibration_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            MainWinParameter.bWaitShuChu = false;
+        }
+
+        /// <summary>
+        /// 标定值写入
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void BtnCalibrationConfirm_Click(object sender, RoutedEventArgs e)
+        {
+            // Calibration confirm reuses the internal write path, so both tabs go through command
+            // index 2.
+            this.CmdSendWD_Click(null, null);//标定写入
+        }
+        /// <summary>
+        /// 迁移值写入
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void BtnMigrateConfirm_Click(object sender, RoutedEventArgs e)
+        {
+            // Index -1 clears any pending indexed command so the instruction set number below
+            // decides what is sent.
+            MainWinParameter.CmdShuChuIndex = -1;
+            this.ExternalShowMessage(GlobalResource.MigrateWriting);
+            MainWinParameter.bWaitShuChu = false;
+            MainWinParameter.InstructionSetNo = InstructionSetNo.No404_ColdCalibrationExternalWriteMigrateConfirm;
+        }
+        /// <summary>
+        /// 通道号切换事件
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void CmbSelectChannel_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // Changing the channel sends a channel write at once, before any calibration or
+            // migrate value is entered.
+            MainWinParameter.CmdShuChuIndex = -1;
+            this.ExternalShowMessage(GlobalResource.SettingParameters);
+            MainWinParameter.bWaitShuChu = false;
+            MainWinParameter.InstructionSetNo = InstructionSetNo.No401_ColdCalibrationExternalWriteChannel;
+        }
+
+
+        /// <summary>
+        ///  密码验证
+        /// </summary>
+        public bool? PasswordValidate()
+        {
+            // Once granted, advanced permission stays set in MainWinParameter, so the password is
+            // asked at most once until that flag is cleared.
+            if (MainWinParameter.ColdIsAdvancedPermission)
+            {
+                return true;
+            }
+            else
+            {
+                PasswordValidationWindow passwordValidationWindow = new PasswordValidationWindow { Owner = Application.Current.MainWindow };
+                // ShowDialog returns a nullable bool; Value assumes the dialog always closes with
+                // a result.
+                MainWinParameter.ColdIsAdvancedPermission = passwordValidationWindow.ShowDialog().Value;
+                return MainWinParameter.ColdIsAdvancedPermission;
+            }
+        }
+
+        /// <summary>
+        /// 输入标定结果框的失去焦点事件 数值格式化
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void txtCalibrationChannel_LostFocus(object sender, RoutedEventArgs e)
+        {
+            if (!(sender is TextBox))
+            {
+                return;
+            }
+            // Parsing uses the current culture, so "1,5" and "1.5" read differently by locale;
+            // valid input is shown with three decimals, e.g. 2.5 becomes "2.500".
+            if (double.TryParse(((TextBox)sender).Text, out double value))
+            {
+                ((TextBox)sender).Text = value.ToString("N3");
+            }
+            else
+            {
+                // An empty box is left empty without a warning, so fields can be cleared.
+                if (string.IsNullOrEmpty(((TextBox)sender).Text))
+                {
+                    return;
+                }
+                new CustomDialog(GlobalResource.DataError).Show();
+                ((TextBox)sender).Text = "";
+            }
+        }
+
+        /// <summary>
+        /// TextBox输入校验 防止注入non-digit强转exception
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void TextBox_PreviewTextInput(object sender, TextCompositionEventArgs e)
+        {
+            if (!(sender is TextBox))
+            {
+                return;
+            }
+            //判断输入小数点(选择小数点分隔符)  .  
+            var pointChar = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+
+            bool isnagetiveInput = false;
+            // A minus is accepted only into an empty box or at the caret start when no minus
+            // exists yet, so "-1.2" passes but "1-2" or "--1" does not.
+            if (e.Text == "-")
+            {
+                isnagetiveInput = ((string.IsNullOrEmpty(((TextBox)sender).Text) ||
+               (((TextBox)sender).SelectionStart == 0 && !((TextBox)sender).Text.Contains("-"))));
+            }
+
+            // Each typed composition is matched as a single character: a digit, the culture's
+            // decimal separator, or an allowed minus.
+            string pattern = !isnagetiveInput ? "^[0-9" + System.Text.RegularExpressions.Regex.Escape(pointChar) + "]$" : "^[-0-9" + System.Text.RegularExpressions.Regex.Escape(pointChar) + "]$";
+            if (!System.Text.RegularExpressions.Regex.IsMatch(e.Text, pattern))
+            {
+                e.Handled = true;
+                return;
+            }
+            else
+            {
+                // Rejects a second decimal separator, e.g. "123.45.8".
+                if (e.Text == pointChar && ((TextBox)sender).Text.Contains(pointChar))
+                {
+                    //不能连续输入两个小数点...123.45.8不成立
+                    e.Handled = true;
+                    return;
+                }
+                e.Handled = false;
+            }
+        }
+
+        /// <summary>
+        /// 输入框的粘贴事件
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void TextBox_Pasting(object sender, DataObjectPastingEventArgs e)
+        {
+
+            // Pasted text must parse as a whole number with NumberStyles.Any, which also allows
+            // currency symbols and group separators; non-text data is always refused.
+            if (e.DataObject.GetDataPresent(typeof(string)))
+            {
+                if (!double.TryParse(e.DataObject.GetData(typeof(string)) as string,
+                    System.Globalization.NumberStyles.Any,
+                    System.Globalization.CultureInfo.CurrentCulture, out var _))
+                {
+                    e.CancelCommand();
+                }
+            }
+            else
+            {
+                e.CancelCommand();
+            }
+        }
+    }
+}

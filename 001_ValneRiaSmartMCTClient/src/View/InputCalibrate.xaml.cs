@@ -1,0 +1,388 @@
+using ValneRia.SmartMCT.Client.Attributes;
+using ValneRia.SmartMCT.Client.Common;
+using ValneRia.SmartMCT.Client.Constants;
+using ValneRia.SmartMCT.Client.Models;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ValneRia.SmartMCT.Client.View
+{
+	/// <summary>
+	/// InputCalibrate.xaml 的交互逻辑 输入校准
+	/// </summary>
+	public partial class InputCalibrate : MeterViewBase
+	{
+		/// <summary>
+		/// Not set in this class; the click handlers call through it, so it must be assigned before
+		/// any calibration button is clicked.
+		/// </summary>
+		public MainWindow MainWindow;
+
+		/// <summary>
+		/// Control names are a prefix plus a row index 0..6. The index follows the XAML row order
+		/// 20mA, 20mV, 70mV, 100mV, 400Ω, 5V, 10V, the same order as
+		/// InputCalibrationModeButtonIndexMapping.
+		/// </summary>
+		public const string ButtonPrefixChannel1Input = "cmdShuRuXZ";
+		public const string ButtonPrefixChannel1Confirm = "cmdSR00k";
+		public const string ButtonPrefixChannel2Input = "cmdShuRuXT";
+		public const string ButtonPrefixChannel2Confirm = "cmdSRT0K";
+		public const string TextBoxPrefixChannel1MeasureUnit = "txtSR0";
+		public const string TextBoxPrefixChannel2MeasureUnit = "txtSRT";
+		public const string TextBlockPrefixChannel1Message = "lblSR0";
+
+		public InputCalibrate()
+		{
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// message.
+		/// </summary>
+		/// <param name="message">message.</param>
+		public void ShowMessage(string message)
+		{
+			lblMessage.Text = message;
+		}
+
+		/// <summary>
+		/// 输入校准模式按钮索引和变送器输入类型的关系映射.
+		/// </summary>
+		public static Dictionary<InputCalibrationMode, int> InputCalibrationModeButtonIndexMapping { get; private set; } = new Dictionary<InputCalibrationMode, int>
+			{
+				{ InputCalibrationMode.Input20mA, 0 },
+				{ InputCalibrationMode.Input20mV, 1 },
+				{ InputCalibrationMode.Input70mV, 2 },
+				{ InputCalibrationMode.Input100mV, 3 },
+				{ InputCalibrationMode.Input400Ω, 4 },
+				{ InputCalibrationMode.Input5V, 5 },
+				{ InputCalibrationMode.Input10V, 6 },
+		};
+
+		/// <summary>
+		/// 提示输入密码，验证通过一定权限.
+		/// </summary>
+		/// <returns></returns>
+		public bool? PasswordValidate()
+		{
+			// Once granted, the permission is kept in MainWinParameter and this class never clears
+			// it, so later calls skip the dialog. A cancelled dialog stores false, so the next
+			// call prompts again.
+			if (MainWinParameter.IsAdvancedPermission)
+			{
+				return true;
+			}
+
+			MainWinParameter.IsAdvancedPermission = new PasswordValidationWindow()
+			{
+				Owner = Application.Current.MainWindow
+			}.ShowDialog().Value;
+
+			return MainWinParameter.IsAdvancedPermission;
+		}
+
+		private void BtnChangePassword_Click(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				new ChangePasswordWindow() { Owner = Application.Current.MainWindow }.ShowDialog();
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		#region 基础方法
+
+		/// <summary>
+		/// 发送读取输入命令 通道一输入校准.
+		/// </summary>
+		private void CmdShuRuXZ0_Click(object sender, RoutedEventArgs e)
+		{
+			// Channel 1 input and confirm rows share this handler; the row comes from the digit at
+			// the end of the button name.
+			string logger = "输入校准 通道一输入";
+
+			try
+			{
+				Button button = (Button)sender;
+				LogFacade.Debug("************************" + button.Content.ToString(), true);
+
+				//// 序号
+				MainWinParameter.InputCalibrationChannel1InputModeIndex = MainWindow.GetIndexFromControlName(button.Name);
+				MainWindow.FindControlByName<TextBlock>(this, TextBlockPrefixChannel1Message + MainWinParameter.InputCalibrationChannel1InputModeIndex.ToString()).Visibility = Visibility.Visible;
+				MainWinParameter.InputCalibrationChannel = Channel.Channel1;
+				MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.ReadInputValue;
+				MainWinParameter.bXiaoZhunShuRu = true;
+
+				// The handler only records what to send; the command goes out from the
+				// InputCalibration timer, which reads these MainWinParameter fields.
+				MyTimer.Start(MyTimerEnum.Timer_InputCalibration, false);
+			}
+			catch (Exception ex)
+			{
+				LogFacade.Debug(logger, ex);
+			}
+		}
+
+		/// <summary>
+		/// 发送读取输入命令 通道二输入校准.
+		/// </summary>
+		private void CmdShuRuXT0_Click(object sender, RoutedEventArgs e)
+		{
+			string logger = "输入校准 通道二输入";
+
+			try
+			{
+				// Here the index, channel and command type are all set before the label lookup. If
+				// the lookup throws, they are already changed but the timer is not started.
+				MainWinParameter.InputCalibrationChannel2InputModeIndex = MainWindow.GetIndexFromControlName(((FrameworkElement)sender).Name);
+				MainWinParameter.InputCalibrationChannel = Channel.Channel2;
+				MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.ReadInputValue;
+				var label = MainWindow.FindControlByName<TextBlock>(this, $"lblSRT{MainWinParameter.InputCalibrationChannel2InputModeIndex}");
+				MainWinParameter.bXiaoZhunShuRu = true;
+				label.Visibility = Visibility.Visible;
+				MyTimer.Start(MyTimerEnum.Timer_InputCalibration, false);
+			}
+			catch (Exception ex)
+			{
+				LogFacade.Debug(logger, ex);
+			}
+		}
+
+		/// <summary>
+		/// 发送校准 通道一输入校准确认校准.
+		/// </summary>
+		private void CmdSR00k0_Click(object sender, RoutedEventArgs e)
+		{
+			string logger = "输入校准 通道一确认校准";
+
+			try
+			{
+				Button button = (Button)sender;
+				LogFacade.Debug("************************" + button.Content.ToString(), true);
+
+				//// 序号
+				MainWinParameter.InputCalibrationChannel1InputModeIndex = MainWindow.GetIndexFromControlName(button.Name);
+
+				ShowMessage("");
+				// Only InitControls touches this button again, and it sets it back to disabled, so
+				// a row can be confirmed only once per click on its input button.
+				button.IsEnabled = false;
+
+				MainWinParameter.InputCalibrationChannel = Channel.Channel1;
+				// Rows 1 and 2 send ADCalibrationOf400R; every other row sends ADCalibration.
+				MainWinParameter.InputCalibrationCmdType = MainWinParameter.InputCalibrationChannel1InputModeIndex == 1 || MainWinParameter.InputCalibrationChannel1InputModeIndex == 2 ? InputCalibrationCmdType.ADCalibrationOf400R : InputCalibrationCmdType.ADCalibration;
+				MainWinParameter.bXiaoZhunShuRu = true;
+				// Only the channel 1 confirm sets this flag.
+				MainWinParameter.isWriteCali = true;
+
+				MyTimer.Start(MyTimerEnum.Timer_InputCalibration, false);
+			}
+			catch (Exception ex)
+			{
+				LogFacade.Debug(logger, ex);
+			}
+		}
+
+		/// <summary>
+		/// 发送校准命令 通道二校准.
+		/// </summary>
+		private void CmdSRT0K0_Click(object sender, RoutedEventArgs e)
+		{
+			string logger = "输入校准 通道二校准";
+
+			try
+			{
+				Button button = (Button)sender;
+				MainWinParameter.InputCalibrationChannel2InputModeIndex = MainWindow.GetIndexFromControlName(button.Name);
+				ShowMessage(GlobalResource.CalibrateWriting);
+				button.IsEnabled = false;
+				MainWinParameter.InputCalibrationChannel = Channel.Channel2;
+				MainWinParameter.InputCalibrationCmdType = MainWinParameter.InputCalibrationChannel2InputModeIndex == 1 || MainWinParameter.InputCalibrationChannel2InputModeIndex == 2 ? InputCalibrationCmdType.ADCalibrationOf400R : InputCalibrationCmdType.ADCalibration;
+				MainWinParameter.bXiaoZhunShuRu = true;
+
+				MyTimer.Start(MyTimerEnum.Timer_InputCalibration, false);
+			}
+			catch (Exception ex)
+			{
+				LogFacade.Debug(logger, ex);
+			}
+		}
+		#endregion
+
+		#region 基础方法
+		private void InitControls()
+		{
+			FrameworkElement frame = this;
+
+			// The upper bound 6 must match the seven rows in the XAML. A missing name makes the
+			// 'as' cast return null and throws NullReferenceException.
+			for (int i = 0; i <= 6; i++)
+			{
+				(frame.FindName(ButtonPrefixChannel1Input + i) as Button).IsEnabled = false;
+				(frame.FindName(ButtonPrefixChannel1Confirm + i) as Button).IsEnabled = false;
+				(frame.FindName(ButtonPrefixChannel2Input + i) as Button).IsEnabled = false;
+				(frame.FindName(ButtonPrefixChannel2Confirm + i) as Button).IsEnabled = false;
+
+				// 测量单位
+				(frame.FindName(TextBoxPrefixChannel1MeasureUnit + i) as TextBox).Text = "";
+				(frame.FindName(TextBoxPrefixChannel2MeasureUnit + i) as TextBox).Text = "";
+			}
+		}
+
+		/// <summary>
+		/// 查找控件.
+		/// </summary>
+		/// <typeparam name="T"></typeparam>
+		/// <param name="frame">frame.</param>
+		/// <param name="name">name.</param>
+		/// <returns></returns>
+		public T FindControlByName<T>(FrameworkElement frame, string name) where T : FrameworkElement
+		{
+			// A missing name throws with both names in the message. A control of another type
+			// throws InvalidCastException from the cast.
+			return ((T)frame.FindName(name) ?? throw new Exception(frame.Name + " - " + name + " 没有查找到的控件"));
+		}
+
+		/// <summary>
+		/// 初始化页面数据.
+		/// </summary>
+		public void InitUI()
+		{
+			// Everything is disabled first, so only the ranges enabled below are usable.
+			InitControls();
+			// Channel 1's input type picks the unit for both channels.
+			var type1 = MainWinParameter.Channel[0].InputTypebyte;
+			var meterType = CurrentMeter.MeterType;
+			var singleOrDualChannel = CurrentMeter.SingleOrDualChannel;
+			var temperatureType = CurrentMeter.TemperatureType;
+
+			switch (meterType)
+			{
+				case MeterType.Temperature:
+				case MeterType.SignalIsolator:
+				case MeterType.MillivoltResistanceTransmitter:
+					break;
+
+				default:
+					// Only logs; the unit-based enabling below still runs.
+					LogFacade.Warning($"{meterType} 无输入校准功能，请检查逻辑。");
+					break;
+			}
+
+			var measureUnit = EnumerationHelper.GetEnum<MeasureUnitAttribute>(type1).MeasureUnit;
+
+			if (MeterType.Temperature == meterType)
+			{
+				switch (temperatureType)
+				{
+					case TemperatureType.Thermocouple:	// 热电偶
+						switch (singleOrDualChannel)
+						{
+							case SingleOrDualChannel.Single:
+								// 通道一已有配置保持不变
+								cmdShuRuXZ1.IsEnabled = true;
+								cmdShuRuXZ2.IsEnabled = true;
+								cmdShuRuXZ3.IsEnabled = true;
+
+								break;
+							case SingleOrDualChannel.Dual:
+								cmdShuRuXZ1.IsEnabled = true;
+								cmdShuRuXZ2.IsEnabled = true;
+								cmdShuRuXZ3.IsEnabled = true;
+
+								// A channel 2 index of 1..3 enables all three millivolt ranges.
+								// Any other index enables only that one row, including index 0
+								// when nothing has been chosen yet.
+								if (new[] { 1, 2, 3 }.Contains(MainWinParameter.InputCalibrationChannel2InputModeIndex))
+								{
+									cmdShuRuXT1.IsEnabled = true;
+									cmdShuRuXT2.IsEnabled = true;
+									cmdShuRuXT3.IsEnabled = true;
+								}
+								else
+								{
+									FindControlByName<Button>(this, ButtonPrefixChannel2Input + MainWinParameter.InputCalibrationChannel2InputModeIndex).IsEnabled = true;
+								}
+
+								break;
+						}
+						break;
+					case TemperatureType.ThermalResistor:	// 热电阻
+						switch (singleOrDualChannel)
+						{
+							case SingleOrDualChannel.Single:
+								// 通道一已有配置保持不变
+								cmdShuRuXZ4.IsEnabled = true;
+								break;
+							case SingleOrDualChannel.Dual:
+								// 通道一已有配置保持不变
+								cmdShuRuXZ4.IsEnabled = true;
+
+								if (new[] { 1, 2, 3 }.Contains(MainWinParameter.InputCalibrationChannel2InputModeIndex))
+								{
+									cmdShuRuXT1.IsEnabled = true;
+									cmdShuRuXT2.IsEnabled = true;
+									cmdShuRuXT3.IsEnabled = true;
+								}
+								else
+								{
+									FindControlByName<Button>(this, ButtonPrefixChannel2Input + MainWinParameter.InputCalibrationChannel2InputModeIndex).IsEnabled = true;
+								}
+
+								break;
+						}
+						break;
+				}
+
+				// Temperature meters return here, so the unit switch below only handles signal
+				// isolators and millivolt/resistance transmitters.
+				return;
+			}
+
+
+			// Units without a case leave every button disabled. Channel 2 rows are enabled only on
+			// dual-channel meters.
+			switch (measureUnit)
+			{
+				case MeasureUnit.DegreesCelsius:    // 温度 输入状态 热电偶
+				case MeasureUnit.MilloAmpaere:  // 毫安 输入状态 2  4-20mA
+					cmdShuRuXZ0.IsEnabled = true;
+
+					cmdShuRuXT0.IsEnabled = CurrentMeter.SingleOrDualChannel == SingleOrDualChannel.Dual;
+
+					break;
+
+				case MeasureUnit.Ohm:   // 电阻
+				case MeasureUnit.KiloOhm:   // 热电阻
+					cmdShuRuXZ4.IsEnabled = true;
+					cmdShuRuXT4.IsEnabled = CurrentMeter.SingleOrDualChannel == SingleOrDualChannel.Dual;
+					break;
+
+				case MeasureUnit.Volt:  // 伏 输入状态 10 1-5  DC1-DC5	                    
+					cmdShuRuXZ5.IsEnabled = true;
+					cmdShuRuXZ6.IsEnabled = true;
+
+					cmdShuRuXT5.IsEnabled = CurrentMeter.SingleOrDualChannel == SingleOrDualChannel.Dual;
+					cmdShuRuXT6.IsEnabled = CurrentMeter.SingleOrDualChannel == SingleOrDualChannel.Dual;
+					break;
+
+				case MeasureUnit.MilloVolt: // 毫伏 热电偶	
+					cmdShuRuXZ1.IsEnabled = true;
+					cmdShuRuXZ2.IsEnabled = true;
+					cmdShuRuXZ3.IsEnabled = true;
+
+					cmdShuRuXT1.IsEnabled = CurrentMeter.SingleOrDualChannel == SingleOrDualChannel.Dual;
+					cmdShuRuXT2.IsEnabled = CurrentMeter.SingleOrDualChannel == SingleOrDualChannel.Dual;
+					cmdShuRuXT3.IsEnabled = CurrentMeter.SingleOrDualChannel == SingleOrDualChannel.Dual;
+					break;
+			}
+		}
+
+		#endregion
+	}
+}

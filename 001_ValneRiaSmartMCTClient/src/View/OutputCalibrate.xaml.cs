@@ -1,0 +1,212 @@
+using ValneRia.SmartMCT.Client.Common;
+using ValneRia.SmartMCT.Client.Constants;
+using ValneRia.SmartMCT.Client.Models;
+using ValneRia.SmartMCT.Client.ViewModel;
+using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+
+namespace ValneRia.SmartMCT.Client.View
+{
+    /// <summary>
+    /// OutputCalibrate.xaml 的交互逻辑
+    /// </summary>
+    public partial class OutputCalibrate : MeterViewBase
+    {
+        public OutputCalibrate()
+        {
+            InitializeComponent();
+        }
+
+        #region 成员变量
+        public MainWindow MainWindow;
+        #endregion
+
+        #region 公共方法
+        public void ShowMessage(string message)
+        {
+            // The message is drawn in orange (245, 166, 35).
+            this.lblMessage.Foreground = new SolidColorBrush(Color.FromRgb(245, 166, 35));
+            this.lblMessage.Text = message;
+        }
+        #endregion
+
+        #region 输出校准
+        public Channel CurrentChannel { get; private set; }
+        public void LeaveOutputCalibrationRecover()
+        {
+        }
+        /// <summary>
+        /// Shared by the begin and confirm steps. It stores the instruction number and then starts
+        /// the output timer. Exceptions are only logged, so the "calibrating" message stays on
+        /// screen after a failure.
+        /// </summary>
+        public void GoCalibration(InstructionSetNo instructionSetNo)
+        {
+            const string module = "输出校准";
+            try
+            {
+                this.ShowMessage(GlobalResource.Calibrating);
+
+                MainWinParameter.bWaitShuChu = false;
+                MainWinParameter.InstructionSetNo = instructionSetNo;
+                //启动输出校准定时器
+                MyTimer.Start(MyTimerEnum.OutputSetup);
+
+            }
+            catch (Exception ex)
+            {
+                LogFacade.Debug(module, ex);
+            }
+        }
+
+        private void BtnZeroCalibrationChannel1_Click(object sender, RoutedEventArgs e)
+        {
+            // The checked radio button records which step the confirm button will confirm. The
+            // shared GroupName keeps only one of them checked.
+            this.opnSel0.IsChecked = true;
+            this.CurrentChannel = Channel.Channel1;
+            GoCalibration(InstructionSetNo.No18_ZeroCalibrationChannel1);
+        }
+
+        private void BtnFullCalibrationChannel1_Click(object sender, RoutedEventArgs e)
+        {
+            this.opnSel1.IsChecked = true;
+            this.CurrentChannel = Channel.Channel1;
+            GoCalibration(InstructionSetNo.No20_FullCalibrationChannel1);
+        }
+
+        private void BtnZeroCalibrationChannel2_Click(object sender, RoutedEventArgs e)
+        {
+            this.opnSel2.IsChecked = true;
+            this.CurrentChannel = Channel.Channel2;
+            GoCalibration(InstructionSetNo.No23_ZeroCalibrationChannel2);
+        }
+
+        private void BtnFullCalibrationChannel2_Click(object sender, RoutedEventArgs e)
+        {
+            this.opnSel3.IsChecked = true;
+            this.CurrentChannel = Channel.Channel2;
+            GoCalibration(InstructionSetNo.No25_FullCalibrationChannel2);
+        }
+
+        private void BtnOutputCalibrationConfirm_Click(object sender, RoutedEventArgs e)
+        {
+            // Each confirm instruction is the one after its begin instruction: 18→19, 20→21,
+            // 23→24, 25→26. If no radio button is checked, the current InstructionSetNo is sent
+            // again unchanged.
+            if (opnSel0.IsChecked.GetValueOrDefault())
+            {
+                MainWinParameter.InstructionSetNo = InstructionSetNo.No19_ZeroCalibrationChannel1Confirm;
+            }
+            else if (opnSel1.IsChecked.GetValueOrDefault())
+            {
+                MainWinParameter.InstructionSetNo = InstructionSetNo.No21_FullCalibrationChannel1Confirm;
+            }
+            else if (opnSel2.IsChecked.GetValueOrDefault())
+            {
+                MainWinParameter.InstructionSetNo = InstructionSetNo.No24_ZeroCalibrationChannel2Confirm;
+            }
+            else if (opnSel3.IsChecked.GetValueOrDefault())
+            {
+                MainWinParameter.InstructionSetNo = InstructionSetNo.No26_FullCalibrationChannel2Confirm;
+            }
+
+            GoCalibration(MainWinParameter.InstructionSetNo);
+        }
+        #endregion
+
+        public bool? PasswordValidate()
+        {
+            if (MainWinParameter.OutputIsAdvancedPermission)
+            {
+                return true;
+            }
+
+            var view = new PasswordValidationWindow();
+            view.Owner = Application.Current.MainWindow;
+            // The result is kept, so once access is granted the dialog is not shown again for
+            // output settings.
+            MainWinParameter.OutputIsAdvancedPermission = view.ShowDialog().Value;
+            return MainWinParameter.OutputIsAdvancedPermission;
+        }
+
+        #region 属性变化响应
+        private void txtCalibrationChannel_LostFocus(object sender, RoutedEventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+            if (tb == null) return;
+            if (Double.TryParse(tb.Text, out double data))
+            {
+                // "N3" uses the current culture and adds group separators. For example, 1234.5
+                // becomes "1,234.500" under en-US.
+                tb.Text = data.ToString("N3");
+                return;
+            }
+            if (string.IsNullOrEmpty(tb.Text))
+            {
+                return;
+            }
+            new CustomDialog(GlobalResource.DataError).Show();
+            // Text that does not parse is cleared instead of being reset to a default value.
+            tb.Text = "";
+        }
+
+        private void TextBox_PreviewTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e)
+        {
+            if (!(sender is TextBox textBox))
+                return;
+            var decimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            bool containsNagetiveChar = false;
+            if (e.Text == "-")
+            {
+                // A minus sign is allowed only when the box is empty, or when the caret is at the
+                // start and the text has no minus yet.
+                containsNagetiveChar = string.IsNullOrEmpty(textBox.Text) || (textBox.SelectionStart == 0 && !textBox.Text.Contains("-"));
+            }
+            // The decimal separator comes from the current culture. It is escaped because it can
+            // be a regex special character such as '.'.
+            string regex = !containsNagetiveChar ? $@"^[0-9{Regex.Escape(decimalSeparator)}]$" : $@"^[-0-9{Regex.Escape(decimalSeparator)}]$";
+
+            if (!Regex.IsMatch(e.Text, regex))
+            {
+                e.Handled = true;
+                return;
+            }
+
+            // 现已经有小数点了，不再输入小数点
+            if (e.Text == decimalSeparator && textBox.Text.Contains(decimalSeparator))
+            {
+                e.Handled = true;
+                return;
+            }
+
+            e.Handled = false;
+        }
+
+        private void TextBox_Pasting(object sender, DataObjectPastingEventArgs e)
+        {
+            if (e.DataObject.GetDataPresent(typeof(String)))
+            {
+                String text = e.DataObject.GetData(typeof(String)) as String;
+                // Pasted text is checked as a whole, not character by character. NumberStyles.Any
+                // also accepts currency symbols, exponents and thousands separators. LostFocus
+                // reformats whatever gets through.
+                if (!Double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out double output))
+                {
+                    e.CancelCommand();
+                }
+            }
+            else
+            {
+                // Data that is not a string is never pasted.
+                e.CancelCommand();
+            }
+        }
+        #endregion
+    }
+}
