@@ -183,7 +183,7 @@ namespace ValneRia.SmartMCT.Client
         /// Bytes are joined by single spaces in upper case, for example {0x01, 0xAB} gives "01 AB".
         /// Null or empty input gives "".
         /// </summary>
-        public static string ToHexString(IEnumerable<byte> bytes)
+        public static string ToHexString(this IEnumerable<byte> bytes)
         {
             var s = string.Empty;
             if (bytes != null)

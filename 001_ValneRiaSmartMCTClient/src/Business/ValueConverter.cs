@@ -106,6 +106,7 @@ namespace ValneRia.SmartMCT.Client.Business
             var valueFormat = inputType.GetValueFormat();
             var measureUnit = inputType.Unit();
             string value = "";
+            string digits = "";
             // The first byte is captured before the sign bit is removed below, so the 0xFF check
             // sees the byte as received.
             byte firstByte = readReturnValue.Length > 0 ? readReturnValue[0] : (byte)0;
@@ -118,14 +119,16 @@ namespace ValneRia.SmartMCT.Client.Business
                     value += "-";
                     readReturnValue[0] -= 0x80;
                 }
-                value += readReturnValue[i].Convert16To10();
-
-                //如果到了小数点位置
-                if (i == valueFormat.IntLength - 1 && valueFormat.DecimalLength > 0)
-                {
-                    value += ".";
-                }
+                // Each byte holds two digits, so a byte below 0x10 keeps its leading zero.
+                digits += StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(readReturnValue[i]), 2);
             }
+
+            //小数点位于第 IntLength 个数字之后
+            if (valueFormat.DecimalLength > 0 && digits.Length > valueFormat.IntLength)
+            {
+                digits = digits.Insert(valueFormat.IntLength, ".");
+            }
+            value += digits;
 
             if (endWithUnit)
             {

@@ -1,4 +1,3 @@
-using ValneRia.SmartMCT.Client.Utility;
 using ValneRia.SmartMCT.Client.View;
 using ValneRia.SmartMCT.IO;
 using ValneRia.SmartMCT.Client.Constants;
@@ -6,9 +5,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using ValneRia.SmartMCT.Common.Factory;
 using System.Windows;
-using ValneRia.SmartMCT.Utility.Util;
 
 namespace ValneRia.SmartMCT.Client.Common
 {

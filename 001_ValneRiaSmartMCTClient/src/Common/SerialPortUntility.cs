@@ -1,5 +1,3 @@
-using ValneRia.SmartMCT.Client.Utility;
-using ValneRia.SmartMCT.Utility.Util;
 using ValneRia.SmartMCT.Client.Constants;
 using System;
 using System.IO.Ports;

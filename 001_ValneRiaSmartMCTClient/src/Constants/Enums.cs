@@ -216,7 +216,17 @@ namespace ValneRia.SmartMCT.Client.Constants
         /// <summary>
         /// 写入选择输入通道通道选择
         /// </summary>
-        WriteChannelInputType
+        WriteChannelInputType,
+
+        /// <summary>
+        /// AD校准（确认校准前的状态，定时器按 isWriteCali 发送确认）
+        /// </summary>
+        ADCalibration,
+
+        /// <summary>
+        /// 20mV/70mV 量程的AD校准
+        /// </summary>
+        ADCalibrationOf400R
     }
 
     /// <summary>
@@ -1044,5 +1054,138 @@ namespace ValneRia.SmartMCT.Client.Constants
         ///  特殊型号冷端外置特殊校正
         /// </summary>
         SpecialConditioner = 0x0004
+    }
+
+    /// <summary>
+    /// 温度变送器类型
+    /// </summary>
+    public enum TemperatureType
+    {
+        /// <summary>
+        /// 未知/非温度变送器
+        /// </summary>
+        [Description("未知")]
+        UnKnown = 0,
+
+        /// <summary>
+        /// 热电偶
+        /// </summary>
+        [Description("热电偶")]
+        Thermocouple = 1,
+
+        /// <summary>
+        /// 热电阻
+        /// </summary>
+        [Description("热电阻")]
+        ThermalResistor = 2
+    }
+
+    /// <summary>
+    /// 单/双通道；First/Second 为仪表配置中选择的通道
+    /// </summary>
+    public enum SingleOrDualChannel : byte
+    {
+        /// <summary>
+        /// 单通道
+        /// </summary>
+        Single = 0,
+
+        /// <summary>
+        /// 双通道
+        /// </summary>
+        Dual = 1,
+
+        /// <summary>
+        /// 通道一
+        /// </summary>
+        First = 2,
+
+        /// <summary>
+        /// 通道二
+        /// </summary>
+        Second = 3
+    }
+
+    /// <summary>
+    /// 参数设置页面
+    /// </summary>
+    public enum ParameterSetEnum
+    {
+        /// <summary>
+        /// 温度变送器
+        /// </summary>
+        TemperatureTransmitter = 0,
+
+        /// <summary>
+        /// 配电隔离器
+        /// </summary>
+        SignalIsolators = 1,
+
+        /// <summary>
+        /// 频率变送器
+        /// </summary>
+        MCZFrequency = 2,
+
+        /// <summary>
+        /// 毫伏/电阻变送器
+        /// </summary>
+        MillivoltResistanceTransmitter = 3
+    }
+
+    /// <summary>
+    /// 报警方式（报警寄存器 0x24/0xA4 的首字节）
+    /// </summary>
+    public enum AlarmType : byte
+    {
+        /// <summary>
+        /// 上限报警
+        /// </summary>
+        [Description("上限报警")]
+        HiAlr = 0,
+
+        /// <summary>
+        /// 下限报警
+        /// </summary>
+        [Description("下限报警")]
+        LoAlr = 1,
+
+        /// <summary>
+        /// 区间外报警
+        /// </summary>
+        [Description("区间外报警")]
+        Outside = 2,
+
+        /// <summary>
+        /// 区间内报警
+        /// </summary>
+        [Description("区间内报警")]
+        Inside = 3,
+
+        /// <summary>
+        /// 断线报警
+        /// </summary>
+        [Description("断线报警")]
+        LoLeak = 4
+    }
+
+    /// <summary>
+    /// 输入信号类型，决定自动读取使用的指令
+    /// </summary>
+    public enum InputSignType
+    {
+        /// <summary>
+        /// 电压（及电阻、温度等非电流输入）
+        /// </summary>
+        Voltage = 0,
+
+        /// <summary>
+        /// 电流
+        /// </summary>
+        Current = 1,
+
+        /// <summary>
+        /// 无输入
+        /// </summary>
+        None = 2
     }
 }

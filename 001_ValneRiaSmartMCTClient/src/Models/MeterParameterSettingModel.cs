@@ -52,7 +52,7 @@ namespace ValneRia.SmartMCT.Client.Models
 
                 // Placeholder input types have no measuring range, so the range text is cleared
                 // and the method returns early.
-                if(_inputTypeC1 == InputTypeValues.Input0x80_NoData || _inputTypeC1 == InputTypeValues.Input0x00_Close || _inputTypeC1 == InputTypeValues.Input0xFF_None || _inputTypeC1 == InputTypeValues.Input0xAA_NoSignal)
+                if(_inputTypeC1 == InputTypeValues.Input0x80_NoData || _inputTypeC1 == InputTypeValues.Input0x00_None || _inputTypeC1 == InputTypeValues.Input0xFF_None || _inputTypeC1 == InputTypeValues.Input0xAA_NoSignal)
                 {
                     RestrictedValueC1 = "";
                     return;
@@ -76,13 +76,13 @@ namespace ValneRia.SmartMCT.Client.Models
             }
         }
         /// <summary>
-        /// Returns an empty string for MeasureUnit.None instead of that value's description.
+        /// Returns an empty string for MeasureUnit.UnKnow instead of that value's description.
         /// </summary>
         private string GetMeasureUnit(InputTypeValues input)
         {
             var m = "";
             var meaureunit = input.Unit();
-            if (meaureunit != MeasureUnit.None)
+            if (meaureunit != MeasureUnit.UnKnow)
                 m = EnumerationHelper.GetEnumDescription(meaureunit);
             return m;
         }
@@ -227,7 +227,7 @@ namespace ValneRia.SmartMCT.Client.Models
                 MaxValueC2 = valueLimits.Max;
 
                 // Placeholder input types clear the range text and stop, as in channel 1.
-                if (_inputTypeC2 == InputTypeValues.Input0x80_NoData || _inputTypeC2 == InputTypeValues.Input0x00_Close || _inputTypeC2 == InputTypeValues.Input0xFF_None || _inputTypeC2 == InputTypeValues.Input0xAA_NoSignal)
+                if (_inputTypeC2 == InputTypeValues.Input0x80_NoData || _inputTypeC2 == InputTypeValues.Input0x00_None || _inputTypeC2 == InputTypeValues.Input0xFF_None || _inputTypeC2 == InputTypeValues.Input0xAA_NoSignal)
                 {
                     RestrictedValueC2 = "";
                     return;

@@ -107,7 +107,7 @@ namespace ValneRia.SmartMCT.Client.Resources
             {
                 // A mismatch is only logged; the temperature type is still read from the table and
                 // returned.
-                if (MetertTypeRecognition(inputType) != MeterType.TemperatureTransmiter)
+                if (MetertTypeRecognition(inputType) != MeterType.TempTransmitter)
                     LogFacade.Warning("TemperatureTypeRecognition 逻辑错误，非温度变送器在获取温度变送器类型：" + StringUtil.ToHexString(inputType));
 
                 //温度变送器类型tmpTemperatureType

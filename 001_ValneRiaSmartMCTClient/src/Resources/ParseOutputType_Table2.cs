@@ -1,5 +1,5 @@
 using ValneRia.SmartMCT.Client.Constants;
-using ValneRia.SmartMCT.Client.Controls.EnumerationMarkupExtension;
+using static ValneRia.SmartMCT.Client.Controls.EnumerationMarkupExtension;
 
 namespace ValneRia.SmartMCT.Client.Resources
 {

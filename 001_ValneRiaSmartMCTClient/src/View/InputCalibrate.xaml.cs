@@ -113,7 +113,7 @@ namespace ValneRia.SmartMCT.Client.View
 
 				//// 序号
 				MainWinParameter.InputCalibrationChannel1InputModeIndex = MainWindow.GetIndexFromControlName(button.Name);
-				MainWindow.FindControlByName<TextBlock>(this, TextBlockPrefixChannel1Message + MainWinParameter.InputCalibrationChannel1InputModeIndex.ToString()).Visibility = Visibility.Visible;
+				FindControlByName<TextBlock>(this, TextBlockPrefixChannel1Message + MainWinParameter.InputCalibrationChannel1InputModeIndex.ToString()).Visibility = Visibility.Visible;
 				MainWinParameter.InputCalibrationChannel = Channel.Channel1;
 				MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.ReadInputValue;
 				MainWinParameter.bXiaoZhunShuRu = true;
@@ -142,7 +142,7 @@ namespace ValneRia.SmartMCT.Client.View
 				MainWinParameter.InputCalibrationChannel2InputModeIndex = MainWindow.GetIndexFromControlName(((FrameworkElement)sender).Name);
 				MainWinParameter.InputCalibrationChannel = Channel.Channel2;
 				MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.ReadInputValue;
-				var label = MainWindow.FindControlByName<TextBlock>(this, $"lblSRT{MainWinParameter.InputCalibrationChannel2InputModeIndex}");
+				var label = FindControlByName<TextBlock>(this, $"lblSRT{MainWinParameter.InputCalibrationChannel2InputModeIndex}");
 				MainWinParameter.bXiaoZhunShuRu = true;
 				label.Visibility = Visibility.Visible;
 				MyTimer.Start(MyTimerEnum.Timer_InputCalibration, false);
@@ -263,7 +263,7 @@ namespace ValneRia.SmartMCT.Client.View
 
 			switch (meterType)
 			{
-				case MeterType.Temperature:
+				case MeterType.TempTransmitter:
 				case MeterType.SignalIsolator:
 				case MeterType.MillivoltResistanceTransmitter:
 					break;
@@ -276,7 +276,7 @@ namespace ValneRia.SmartMCT.Client.View
 
 			var measureUnit = EnumerationHelper.GetEnum<MeasureUnitAttribute>(type1).MeasureUnit;
 
-			if (MeterType.Temperature == meterType)
+			if (MeterType.TempTransmitter == meterType)
 			{
 				switch (temperatureType)
 				{

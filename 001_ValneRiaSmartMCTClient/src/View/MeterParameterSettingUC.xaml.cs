@@ -8,7 +8,6 @@ using ValneRia.SmartMCT.Client.Common;
 using ValneRia.SmartMCT.Client.Constants;
 using ValneRia.SmartMCT.Client.Models;
 using ValneRia.SmartMCT.Client.ViewModel;
-using Prism.Interactivity.InteractionRequest;
 using System.Windows.Input;
 using System.Globalization;
 

@@ -74,7 +74,7 @@ namespace ValneRia.SmartMCT.Client.View
             {
                 foreach (ParameterSettingInfo info in MeterParamSettingInfos)
                 {
-                    if (info.MeterType == this.CurrentMeter.MeterType)
+                    if (info.MeterType == CurrentMeter.MeterType)
                     {
                         info.MeterUC.InitUI();
                     }
@@ -128,7 +128,7 @@ namespace ValneRia.SmartMCT.Client.View
 
         public void LocateToCurrentMeterUI()
         {
-            if (this.CurrentMeter.MeterType == MeterType.UnKnown)
+            if (CurrentMeter.MeterType == MeterType.UnKnown)
             {
                 return;
             }
@@ -136,7 +136,7 @@ namespace ValneRia.SmartMCT.Client.View
             // First throws if the meter type has no entry, which is why UnKnown returns early
             // above. If the tab was not already selected, selecting it raises Tc_SelectionChanged,
             // which updates CurrentMeterUC.
-            MeterParamSettingInfos.Where(a => a.MeterType == this.CurrentMeter.MeterType).First()
+            MeterParamSettingInfos.Where(a => a.MeterType == CurrentMeter.MeterType).First()
                 .MeterTabItem.IsSelected = true;
 
             // Every meter control is refreshed against its own model, not only the selected one.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValneRia.SmartMCT.Client.Constants;
-using ValneRia.SmartMCT.Client.Controls.EnumerationMarkupExtension;
+using static ValneRia.SmartMCT.Client.Controls.EnumerationMarkupExtension;
 using ValneRia.SmartMCT.Client.Models;
 using System.Reflection;
 using System.Windows;

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+
+namespace ValneRia.SmartMCT.IO
+{
+    /// <summary>
+    /// 仪表通讯帧：55 00 86 00 25 | ID(2) | 20 4B | 控制码 | 数据域长度(2) | 数据域 | 校验和(2) | AA BB。
+    /// 长度与校验和为 16 位大端数，校验和为其前所有字节之和。
+    /// </summary>
+    public static class InstructionHelper
+    {
+        public static readonly byte[] Header = { 0x55, 0x00, 0x86, 0x00, 0x25 };
+        public static readonly byte[] Trailer = { 0xAA, 0xBB };
+
+        /// <summary>
+        /// 组装发往仪表 ID 0 的指令帧
+        /// </summary>
+        public static byte[] AssemblySendInstruction(byte control, byte[] data)
+        {
+            var frame = new List<byte>(Header);
+            frame.AddRange(new byte[] { 0x00, 0x00, 0x20, 0x4B, control });
+            frame.AddRange(ToTwoBytes(data.Length));
+            frame.AddRange(data);
+            frame.AddRange(ToTwoBytes(Sum(frame, frame.Count)));
+            frame.AddRange(Trailer);
+            return frame.ToArray();
+        }
+
+        private static byte[] ToTwoBytes(int value)
+        {
+            return new[] { (byte)((value >> 8) & 0xFF), (byte)(value & 0xFF) };
+        }
+
+        private static int Sum(IList<byte> bytes, int count)
+        {
+            int sum = 0;
+            for (int i = 0; i < count; i++)
+            {
+                sum += bytes[i];
+            }
+            return sum;
+        }
+    }
+}
