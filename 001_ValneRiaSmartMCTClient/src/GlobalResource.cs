@@ -21,5 +21,8 @@ namespace ValneRia.SmartMCT.Client
         public static string PasswordChangeSuccessful => RM.PasswordChangeSuccessful;
         public static string NewPasswordMismatch => RM.NewPasswordMismatch;
         public static string OldPasswordValidationError => RM.OldPasswordValidationError;
+        public static string MeterInterrupted => RM.MeterInterrupted;
+        public static string WriteSucceeded => RM.WriteSucceeded;
+        public static string WriteFailed => RM.WriteFailed;
     }
 }

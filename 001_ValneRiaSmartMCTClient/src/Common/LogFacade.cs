@@ -61,7 +61,17 @@ namespace ValneRia.SmartMCT.Client.Common
         private static void Init()
         {
             XmlConfigurator.Configure(new FileInfo(System.Windows.Forms.Application.StartupPath + "\\log4net.config"));
+            debugLog = log4net.LogManager.GetLogger("debugLog");
+            warningLog = log4net.LogManager.GetLogger("warningLog");
         }
+        /// <summary>
+        /// 打开的调试窗口；关闭时置为 null。
+        /// </summary>
+        public static void SetDebugWindow(DebugWindow debugWindow)
+        {
+            DebugWindow = debugWindow;
+        }
+
         /// <summary>
         /// 记录调试失败
         /// </summary>
@@ -97,6 +107,8 @@ namespace ValneRia.SmartMCT.Client.Common
                 return;
             }
             message = DateTime.Now.ToString("mm:ss fff") + " : " + message;
+            debugLog?.Debug(message);
+            AppendToDebugWindow(message);
         }
         /// <summary>
         /// 追加Debug窗口
@@ -104,6 +116,20 @@ namespace ValneRia.SmartMCT.Client.Common
         /// <param name="message"></param>
         private static void AppendToDebugWindow(string message)
         {
+            var debugWindow = DebugWindow;
+            if (debugWindow == null || message == null)
+            {
+                return;
+            }
+            // Log calls come from any thread; the text goes in on the window's own thread.
+            debugWindow.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                debugWindow.rtbDebug.AppendText(message + Environment.NewLine);
+                if (debugWindow.cbStopScroll.IsChecked != true)
+                {
+                    debugWindow.rtbDebug.ScrollToEnd();
+                }
+            }));
         }
 
         /// <summary>

@@ -82,39 +82,47 @@ namespace ValneRia.SmartMCT.Client.Constants
         /// <summary>
         /// 自动读取界面
         /// </summary>
+        [Description("自动读取")]
         AutoReadView = 0,
 
         /// <summary>
         /// 输入指令
         /// </summary>
+        [Description("输入校准")]
         InputCalibration = 1,
 
         /// <summary>
         /// 输出指令
         /// </summary>
+        [Description("输出校准")]
         OutputCalibration = 2,
 
         /// <summary>
         /// 其他设置
         /// </summary>
+        [Description("其他设置")]
         OtherSetting = 3,
 
         /// <summary>
         /// 冷端校准
         /// </summary>
+        [Description("冷端校准")]
         ColdCalibration = 4,
 
         /// <summary>
         /// 参数设置
         /// </summary>
+        [Description("参数设置")]
         ParameterSetting = 5,
         /// <summary>
         /// 继电器
         /// </summary>
+        [Description("继电器报警")]
         RelayAarm = 6,
         /// <summary>
         /// 过量程输出
         /// </summary>
+        [Description("过量程输出")]
         OverrangeOutput = 7,
         /// <summary>
         /// Load 负载甄别

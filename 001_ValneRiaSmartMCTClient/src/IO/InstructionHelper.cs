@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace ValneRia.SmartMCT.IO
@@ -20,9 +21,45 @@ namespace ValneRia.SmartMCT.IO
             frame.AddRange(new byte[] { 0x00, 0x00, 0x20, 0x4B, control });
             frame.AddRange(ToTwoBytes(data.Length));
             frame.AddRange(data);
-            frame.AddRange(ToTwoBytes(Sum(frame, frame.Count)));
+            frame.AddRange(ToTwoBytes(Sum(frame, frame.Count) & 0xFFFF));
             frame.AddRange(Trailer);
             return frame.ToArray();
+        }
+
+        /// <summary>
+        /// 检查应答帧（帧头、帧尾、长度、校验和），通过时给出数据域。
+        /// </summary>
+        public static bool TryGetDataArea(byte[] frame, out byte[] dataArea)
+        {
+            dataArea = null;
+            if (frame == null || frame.Length < 16)
+            {
+                return false;
+            }
+
+            int length = (frame[10] << 8) | frame[11];
+            if (frame.Length != length + 16)
+            {
+                return false;
+            }
+
+            for (int i = 0; i < Header.Length; i++)
+            {
+                if (frame[i] != Header[i])
+                {
+                    return false;
+                }
+            }
+
+            if (frame[14 + length] != Trailer[0] || frame[15 + length] != Trailer[1]
+                || ((frame[12 + length] << 8) | frame[13 + length]) != (Sum(frame, 12 + length) & 0xFFFF))
+            {
+                return false;
+            }
+
+            dataArea = new byte[length];
+            Array.Copy(frame, 12, dataArea, 0, length);
+            return true;
         }
 
         private static byte[] ToTwoBytes(int value)

@@ -215,5 +215,20 @@ namespace ValneRia.SmartMCT.Client.Properties
         /// 发送
         /// </summary>
         public static string Calculate => ResourceManager.GetString("Calculate", resourceCulture);
+
+        /// <summary>
+        /// 仪表通讯中断
+        /// </summary>
+        public static string MeterInterrupted => ResourceManager.GetString("MeterInterrupted", resourceCulture);
+
+        /// <summary>
+        /// 设置成功
+        /// </summary>
+        public static string WriteSucceeded => ResourceManager.GetString("WriteSucceeded", resourceCulture);
+
+        /// <summary>
+        /// 设置失败
+        /// </summary>
+        public static string WriteFailed => ResourceManager.GetString("WriteFailed", resourceCulture);
     }
 }

@@ -1,6 +1,7 @@
 using ValneRia.SmartMCT.Client.Common;
 using ValneRia.SmartMCT.Client.Constants;
 using ValneRia.SmartMCT.Client.Models;
+using ValneRia.SmartMCT.Client.Resources;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -29,6 +30,45 @@ namespace ValneRia.SmartMCT.Client.View
             // A fresh model replaces the old one, and the setter raises Model changed, so every
             // binding shows the empty values at once.
             vm.Model = new AutoReadModel();
+        }
+
+        public override void MeterConnected()
+        {
+            tbSmartMCTInterrupted.Text = "";
+        }
+
+        public override void MeterInterrupted()
+        {
+            tbSmartMCTInterrupted.Text = GlobalResource.MeterInterrupted;
+        }
+
+        /// <summary>
+        /// 基本设置（No55）与测量值（No56-No59）的应答已写入 MainWinParameter.Channel，在此显示。
+        /// </summary>
+        public override void InstructionReplied(InstructionSetNo instructionSetNo, DataArea reply)
+        {
+            var model = ((AutoReadInfoViewModel)this.DataContext).Model;
+            var c1 = MainWinParameter.Channel[0];
+            var c2 = MainWinParameter.Channel[1];
+            if (instructionSetNo == InstructionSetNo.No55_ReadMeterBasicSettings)
+            {
+                model.InputSignalTypeC1 = c1.InputTypebyte.InputTypeDescription();
+                model.OutputSignalTypeC1 = ParseOutputType_Table2.OutputTypeDescription(c1.OutputTypebyte);
+                model.LowerValueC1 = c1.LowerValue;
+                model.UpperValueC1 = c1.UpperValue;
+                model.InputSignalTypeC2 = c2.InputTypebyte.InputTypeDescription();
+                model.OutputSignalTypeC2 = ParseOutputType_Table2.OutputTypeDescription(c2.OutputTypebyte);
+                model.LowerValueC2 = c2.LowerValue;
+                model.UpperValueC2 = c2.UpperValue;
+                model.SoftwareVersion = MainWinParameter.versionNumber;
+            }
+            else if (instructionSetNo >= InstructionSetNo.No56 && instructionSetNo <= InstructionSetNo.No59)
+            {
+                model.MeasureDataC1 = c1.MeasureDataToDisplay;
+                model.OutputDataC1 = c1.OutputDataToDisplay;
+                model.MeasureDataC2 = c2.MeasureDataToDisplay;
+                model.OutputDataC2 = c2.OutputDataToDisplay;
+            }
         }
 
     }

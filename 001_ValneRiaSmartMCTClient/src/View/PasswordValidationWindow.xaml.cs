@@ -1,3 +1,4 @@
+using ValneRia.SmartMCT.Client.Common;
 using ValneRia.SmartMCT.Client.Constants;
 using ValneRia.SmartMCT.Client.Models;
 using System;
@@ -19,13 +20,14 @@ namespace ValneRia.SmartMCT.Client.View
         }
         private void BtnPasswordValidate_Click(object sender, RoutedEventArgs e)
         {
-            // The stored setting is compared as plain text.
+            // The stored setting is the password encrypted as ChangePasswordWindow stores it, so the
+            // typed text is encrypted with the same key before the comparison.
             string passwordStr = Properties.Settings.Default.Password;
             string input = password.Password.ToString();
 
-            // An exact match is accepted. When no password is stored, the advanced-permission
+            // A match is accepted. When no password is stored, the advanced-permission
             // password is accepted instead. Otherwise the window stays open and shows a message.
-            if (passwordStr == input )
+            if (passwordStr == AESParser.Encrypt(input, ChangePasswordWindow.AesKey))
             {
                 // Setting DialogResult closes the window. This works only when the window was
                 // opened with ShowDialog.
