@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Windows;
+using System.Windows.Threading;
 using ValneRia.SmartMCT.Client.Business;
 using ValneRia.SmartMCT.Client.Business.Communication;
 using ValneRia.SmartMCT.Client.Common;
@@ -264,6 +265,13 @@ namespace ValneRia.SmartMCT.Client.View
                 ccView.Content = views[functionView];
             }
             StartViewTimers(functionView);
+
+            if (functionView == FunctionViews.ParameterSetting)
+            {
+                // The tabs subscribe to CurrentMeterTypeChanged when they load, so a meter identified
+                // before then is announced again once they have: the tab shows its current settings.
+                Dispatcher.BeginInvoke(new Action(() => CurrentMeterTypeChanged?.Invoke(CurrentMeter.MeterType, CurrentMeter.SingleOrDualChannel)), DispatcherPriority.Background);
+            }
         }
 
         private bool PasswordAccepted(FunctionViews functionView)

@@ -199,8 +199,8 @@ namespace ValneRia.SmartMCT.Client.View
         #region Combox Init
         /// <summary>
         /// MainWinParameter.Channel needs at least two entries: index 0 feeds channel 1 and index 1
-        /// feeds channel 2. Each channel's second output type comes from the other entry, so
-        /// Output2TypeC1 is read from entry 1 and Output1TypeC2 from entry 0.
+        /// feeds channel 2. Each channel's first output type is its own and its second comes from
+        /// the other entry, so Output2TypeC1 is read from entry 1 and Output2TypeC2 from entry 0.
         /// </summary>
         public void InitUI()
         {
@@ -223,8 +223,8 @@ namespace ValneRia.SmartMCT.Client.View
             m.LowerValueC2 = StringUtil.PickNumber(listCha2.LowerValue);
             m.UpperValueC2 = StringUtil.PickNumber(listCha2.UpperValue);
 
-            m.Output1TypeC2 = d[0].OutputTypebyte;
-            m.Output2TypeC2 = listCha2.OutputTypebyte;
+            m.Output1TypeC2 = listCha2.OutputTypebyte;
+            m.Output2TypeC2 = d[0].OutputTypebyte;
 
             // Clears status text left over from an earlier send.
             m.ShowMessageC1 = GlobalResource.Empty;

@@ -6,6 +6,8 @@ using System.Windows.Controls;
 using System.Collections.Generic;
 using System.Linq;
 using ValneRia.SmartMCT.Client.Common;
+using ValneRia.SmartMCT.Client.Business;
+using ValneRia.SmartMCT.Client.Resources;
 
 namespace ValneRia.SmartMCT.Client.View
 {
@@ -125,6 +127,83 @@ namespace ValneRia.SmartMCT.Client.View
             });
         }
 
+
+        /// <summary>
+        /// No5/No7 写通道一、No6/No8 写通道二的输入类型、输出类型和上下限；No5/No6 用温度/频率变送器的
+        /// 上下限寄存器，No7/No8 用配电隔离器的。数值取自所选页的模型，按本界面的输入类型格式编码。
+        /// </summary>
+        public override byte[] GetInstructionDataArea(InstructionSetNo instructionSetNo)
+        {
+            var m = this.CurrentSettingModel;
+            switch (instructionSetNo)
+            {
+                case InstructionSetNo.No5_ParameterSetting_WriteChannel1:
+                case InstructionSetNo.No7_ParameterSetting_WriteChannel1:
+                    var floor1 = instructionSetNo == InstructionSetNo.No5_ParameterSetting_WriteChannel1 ? InstructionControlbytes.Channel1_MeasureFloor_TempMcz0x12 : InstructionControlbytes.Channel1_MeasureFloor_SignalIsolator0x20;
+                    var dataArea = InstructionDataArea.Join(
+                        InstructionDataArea.Write(InstructionControlbytes.Channel1_InputType0x02, (byte)m.InputTypeC1),
+                        InstructionDataArea.Write(InstructionControlbytes.Channel1_OutputType0x03, (byte)m.Output1TypeC1),
+                        InstructionDataArea.Write(floor1, ValueConverter.TextValueToRegister2(m.InputTypeC1.GetValueFormat(), m.LowerValueC1 ?? "")),
+                        InstructionDataArea.Write(floor1 + 1, ValueConverter.TextValueToRegister2(m.InputTypeC1.GetValueFormat(), m.UpperValueC1 ?? "")));
+                    // 单通道仪表的第二输出是通道二的输出类型寄存器。
+                    return CurrentMeter.SingleOrDualChannel == SingleOrDualChannel.Single
+                        ? InstructionDataArea.Join(dataArea, InstructionDataArea.Write(InstructionControlbytes.Channel2_OutputType0x83, (byte)m.Output2TypeC1))
+                        : dataArea;
+                case InstructionSetNo.No6_ParameterSetting_WriteChannel2:
+                case InstructionSetNo.No8_ParameterSetting_WriteChannel2:
+                    var floor2 = instructionSetNo == InstructionSetNo.No6_ParameterSetting_WriteChannel2 ? InstructionControlbytes.Channel2_MeasureFloor_TempMcz0x92 : InstructionControlbytes.Channel2_MeasureFloor_SignalIsolator0xA0;
+                    return InstructionDataArea.Join(
+                        InstructionDataArea.Write(InstructionControlbytes.Channel2_InputType0x82, (byte)m.InputTypeC2),
+                        InstructionDataArea.Write(InstructionControlbytes.Channel2_OutputType0x83, (byte)m.Output1TypeC2),
+                        InstructionDataArea.Write(floor2, ValueConverter.TextValueToRegister2(m.InputTypeC2.GetValueFormat(), m.LowerValueC2 ?? "")),
+                        InstructionDataArea.Write(floor2 + 1, ValueConverter.TextValueToRegister2(m.InputTypeC2.GetValueFormat(), m.UpperValueC2 ?? "")));
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// 写应答：显示结果并停止重发；成功时通道设置改为新值。
+        /// </summary>
+        public override void InstructionReplied(InstructionSetNo instructionSetNo, DataArea reply)
+        {
+            bool channel1 = instructionSetNo == InstructionSetNo.No5_ParameterSetting_WriteChannel1 || instructionSetNo == InstructionSetNo.No7_ParameterSetting_WriteChannel1;
+            bool channel2 = instructionSetNo == InstructionSetNo.No6_ParameterSetting_WriteChannel2 || instructionSetNo == InstructionSetNo.No8_ParameterSetting_WriteChannel2;
+            if (!channel1 && !channel2)
+            {
+                return;
+            }
+
+            MyTimer.Stop(MyTimerEnum.Timer_Canshu);
+            var m = this.CurrentSettingModel;
+            bool successful = InstructionDataArea.IsWriteSuccessful(reply);
+            var message = successful ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed;
+            if (channel1)
+            {
+                m.ShowMessageC1 = message;
+            }
+            else
+            {
+                m.ShowMessageC2 = message;
+            }
+            if (!successful)
+            {
+                return;
+            }
+
+            var channel = MainWinParameter.Channel[channel1 ? 0 : 1];
+            channel.InputTypebyte = channel1 ? m.InputTypeC1 : m.InputTypeC2;
+            channel.InputMeasureUnit = channel.InputTypebyte.Unit();
+            channel.OutputTypebyte = channel1 ? m.Output1TypeC1 : m.Output1TypeC2;
+            channel.OutputMeasureUnit = ParseOutputType_Table2.OutputTypeMeasureUnit((byte)channel.OutputTypebyte);
+            channel.LowerValue = channel1 ? m.LowerValueC1 : m.LowerValueC2;
+            channel.UpperValue = channel1 ? m.UpperValueC1 : m.UpperValueC2;
+            if (channel1 && CurrentMeter.SingleOrDualChannel == SingleOrDualChannel.Single)
+            {
+                MainWinParameter.Channel[1].OutputTypebyte = m.Output2TypeC1;
+                MainWinParameter.Channel[1].OutputMeasureUnit = ParseOutputType_Table2.OutputTypeMeasureUnit((byte)m.Output2TypeC1);
+            }
+        }
 
         public void LocateToCurrentMeterUI()
         {
