@@ -287,19 +287,7 @@ namespace ValneRia.SmartMCT.Client
                     return CreateValueFormat(5, 1);
                 case FunctionViews.OutputCalibration:
                 case FunctionViews.OverrangeOutput:
-
-                    switch (inputType.Unit())
-                    {
-                        case MeasureUnit.MilloVolt:
-                        case MeasureUnit.Ohm:
-                            return CreateValueFormat(4, 2);
-                        case MeasureUnit.MilloAmpaere:
-                        case MeasureUnit.Volt:
-                            return CreateValueFormat(3, 3);
-                        default:
-                            break;
-                    }                    
-                    break;
+                    return inputType.Unit().GetValueFormat();
                 // Relay alarm uses shorter fields, for example 2+2 for mV and mA, so its values
                 // have less integer room than in the calibration views.
                 case FunctionViews.RelayAarm:
@@ -323,6 +311,26 @@ namespace ValneRia.SmartMCT.Client
                     break;
                 default:
                     throw new System.NotSupportedException();
+            }
+            return CreateValueFormat(0, 0);
+        }
+
+        /// <summary>
+        /// Format of a value in the given unit, as the calibration and overrange screens use it:
+        /// 4+2 for mV and Ω, 3+3 for mA and V, 0/0 for any other unit.
+        /// </summary>
+        public static ValueFormat GetValueFormat(this MeasureUnit measureUnit)
+        {
+            switch (measureUnit)
+            {
+                case MeasureUnit.MilloVolt:
+                case MeasureUnit.Ohm:
+                    return CreateValueFormat(4, 2);
+                case MeasureUnit.MilloAmpaere:
+                case MeasureUnit.Volt:
+                    return CreateValueFormat(3, 3);
+                default:
+                    break;
             }
             return CreateValueFormat(0, 0);
         }

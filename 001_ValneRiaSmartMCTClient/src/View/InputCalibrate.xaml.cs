@@ -2,6 +2,8 @@ using ValneRia.SmartMCT.Client.Attributes;
 using ValneRia.SmartMCT.Client.Common;
 using ValneRia.SmartMCT.Client.Constants;
 using ValneRia.SmartMCT.Client.Models;
+using ValneRia.SmartMCT.Client.Business;
+using ValneRia.SmartMCT.Client.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -177,7 +179,7 @@ namespace ValneRia.SmartMCT.Client.View
 				// Rows 1 and 2 send ADCalibrationOf400R; every other row sends ADCalibration.
 				MainWinParameter.InputCalibrationCmdType = MainWinParameter.InputCalibrationChannel1InputModeIndex == 1 || MainWinParameter.InputCalibrationChannel1InputModeIndex == 2 ? InputCalibrationCmdType.ADCalibrationOf400R : InputCalibrationCmdType.ADCalibration;
 				MainWinParameter.bXiaoZhunShuRu = true;
-				// Only the channel 1 confirm sets this flag.
+				// Both channels' confirms set this flag; the timer sends the confirm only while it is set.
 				MainWinParameter.isWriteCali = true;
 
 				MyTimer.Start(MyTimerEnum.Timer_InputCalibration, false);
@@ -204,6 +206,7 @@ namespace ValneRia.SmartMCT.Client.View
 				MainWinParameter.InputCalibrationChannel = Channel.Channel2;
 				MainWinParameter.InputCalibrationCmdType = MainWinParameter.InputCalibrationChannel2InputModeIndex == 1 || MainWinParameter.InputCalibrationChannel2InputModeIndex == 2 ? InputCalibrationCmdType.ADCalibrationOf400R : InputCalibrationCmdType.ADCalibration;
 				MainWinParameter.bXiaoZhunShuRu = true;
+				MainWinParameter.isWriteCali = true;
 
 				MyTimer.Start(MyTimerEnum.Timer_InputCalibration, false);
 			}
@@ -211,6 +214,108 @@ namespace ValneRia.SmartMCT.Client.View
 			{
 				LogFacade.Debug(logger, ex);
 			}
+		}
+		#endregion
+
+		#region 指令与应答
+		/// <summary>
+		/// 通道当前行（量程）的校准寄存器
+		/// </summary>
+		private static InstructionControlbytes RangeRegister(Channel channel)
+		{
+			int index = channel == Channel.Channel1 ? MainWinParameter.InputCalibrationChannel1InputModeIndex : MainWinParameter.InputCalibrationChannel2InputModeIndex;
+			var mode = InputCalibrationModeButtonIndexMapping.First(pair => pair.Value == index).Key;
+			return ParseInputType_Table1.InputCalibrationModeControlbytesMapping[Tuple.Create(mode, channel)];
+		}
+
+		private TextBox RangeTextBox(Channel channel)
+		{
+			return channel == Channel.Channel1
+				? FindControlByName<TextBox>(this, TextBoxPrefixChannel1MeasureUnit + MainWinParameter.InputCalibrationChannel1InputModeIndex)
+				: FindControlByName<TextBox>(this, TextBoxPrefixChannel2MeasureUnit + MainWinParameter.InputCalibrationChannel2InputModeIndex);
+		}
+
+		/// <summary>
+		/// 读量程（No3/No16）、确认校准（No4/No17，写入行中输入的标准值）、确认后恢复（No40/No44）、
+		/// 写输入类型（No2/No15）。
+		/// </summary>
+		public override byte[] GetInstructionDataArea(InstructionSetNo instructionSetNo)
+		{
+			var channel = MainWinParameter.InputCalibrationChannel;
+			switch (instructionSetNo)
+			{
+				case InstructionSetNo.No3_InputCalibrationChannel1ReadValue:
+				case InstructionSetNo.No16_InputCalibrationChannel2ReadValue:
+					return InstructionDataArea.Read(RangeRegister(channel));
+				case InstructionSetNo.No4_WriteChannel1Confirm:
+				case InstructionSetNo.No17_WriteChannel2Confirm:
+					var register = RangeRegister(channel);
+					var unit = EnumerationHelper.GetEnum<MeasureUnitAttribute>(register).MeasureUnit;
+					return InstructionDataArea.Write(register, ValueConverter.TextValueToRegister2(unit.GetValueFormat(), RangeTextBox(channel).Text));
+				case InstructionSetNo.No40_InputCalibrationChannel1RecoverAfterConfirmation:
+				case InstructionSetNo.No44_InputCalibrationChannel2RecoverAfterConfirmation:
+					return InstructionDataArea.Write(RangeRegister(channel), InstructionDataArea.Recover, InstructionDataArea.Recover, InstructionDataArea.Recover);
+				case InstructionSetNo.No2:
+					return InstructionDataArea.Write(InstructionControlbytes.Channel1_InputType0x02, (byte)MainWinParameter.Channel[0].InputTypebyte);
+				case InstructionSetNo.No15:
+					return InstructionDataArea.Write(InstructionControlbytes.Channel2_InputType0x82, (byte)MainWinParameter.Channel[1].InputTypebyte);
+				default:
+					return null;
+			}
+		}
+
+		public override void InstructionReplied(InstructionSetNo instructionSetNo, DataArea reply)
+		{
+			var channel = MainWinParameter.InputCalibrationChannel;
+			switch (instructionSetNo)
+			{
+				case InstructionSetNo.No55_ReadMeterBasicSettings:
+					// 各通道的量程行由其输入类型的校准模式决定。
+					MainWinParameter.InputCalibrationChannel1InputModeIndex = ModeIndex(MainWinParameter.Channel[0].InputTypebyte);
+					MainWinParameter.InputCalibrationChannel2InputModeIndex = ModeIndex(MainWinParameter.Channel[1].InputTypebyte);
+					MainWinParameter.IsInputCalibrateAlreadyReadInputTypes = true;
+					MyTimer.Stop(MyTimerEnum.Timer_InputCalibration);
+					InitUI();
+					break;
+				case InstructionSetNo.No3_InputCalibrationChannel1ReadValue:
+				case InstructionSetNo.No16_InputCalibrationChannel2ReadValue:
+					var register = RangeRegister(channel);
+					var value = reply.DataBlocks.Values.FirstOrDefault()?.Valuebytes;
+					if (value?.Length != 3)
+					{
+						return;
+					}
+					string unitText = "";
+					RangeTextBox(channel).Text = DataTransferHelper.OneDecePoint(EnumerationHelper.GetEnum<MeasureUnitAttribute>(register).MeasureUnit, value, ref unitText) + unitText;
+					int index = channel == Channel.Channel1 ? MainWinParameter.InputCalibrationChannel1InputModeIndex : MainWinParameter.InputCalibrationChannel2InputModeIndex;
+					FindControlByName<TextBlock>(this, (channel == Channel.Channel1 ? TextBlockPrefixChannel1Message : "lblSRT") + index).Visibility = Visibility.Visible;
+					FindControlByName<Button>(this, (channel == Channel.Channel1 ? ButtonPrefixChannel1Confirm : ButtonPrefixChannel2Confirm) + index).IsEnabled = true;
+					// 读到一次即停，用户在行中输入标准值后确认校准。
+					MyTimer.Stop(MyTimerEnum.Timer_InputCalibration);
+					break;
+				case InstructionSetNo.No4_WriteChannel1Confirm:
+				case InstructionSetNo.No17_WriteChannel2Confirm:
+					ShowMessage(InstructionDataArea.IsWriteSuccessful(reply) ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed);
+					MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.WriteChannelRecoverAfterConfirm;
+					break;
+				case InstructionSetNo.No40_InputCalibrationChannel1RecoverAfterConfirmation:
+				case InstructionSetNo.No44_InputCalibrationChannel2RecoverAfterConfirmation:
+					MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.ReadInputValue;
+					break;
+				case InstructionSetNo.No2:
+				case InstructionSetNo.No15:
+					ShowMessage(InstructionDataArea.IsWriteSuccessful(reply) ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed);
+					break;
+			}
+		}
+
+		/// <summary>
+		/// 输入类型的第一个校准模式所在的行；没有校准模式时为 0。
+		/// </summary>
+		private static int ModeIndex(InputTypeValues inputType)
+		{
+			ParseInputType_Table1.InputTypeCalibrationModeMapping.TryGetValue(inputType, out InputCalibrationMode[] modes);
+			return modes?.Length > 0 ? InputCalibrationModeButtonIndexMapping[modes[0]] : 0;
 		}
 		#endregion
 

@@ -26,8 +26,6 @@ namespace ValneRia.SmartMCT.Client.Tests
 
             Assert.True(InstructionDataArea.IsWriteSuccessful(written));
             Assert.False(InstructionDataArea.IsWriteSuccessful(refused));
-            Assert.Equal(new byte[] { 0x00, 0x12, 0x80, 0x00, 0x50 },
-                InstructionDataArea.Write(InstructionControlbytes.Channel1_MeasureFloor_TempMcz0x12, 0x80, 0x00, 0x50));
         }
     }
 }

@@ -1,0 +1,36 @@
+using System;
+using ValneRia.SmartMCT.Client.Attributes;
+using ValneRia.SmartMCT.Client.Business;
+using ValneRia.SmartMCT.Client.Common;
+using ValneRia.SmartMCT.Client.Constants;
+using ValneRia.SmartMCT.Client.Resources;
+using Xunit;
+
+namespace ValneRia.SmartMCT.Client.Tests
+{
+    public class InputCalibrationTests
+    {
+        [Theory]
+        [InlineData(InputCalibrationMode.Input20mA, Channel.Channel1, InstructionControlbytes.Channel1_Input20mA0x0C)]
+        [InlineData(InputCalibrationMode.Input70mV, Channel.Channel2, InstructionControlbytes.Channel2_Input20mV0x8A)]
+        [InlineData(InputCalibrationMode.Input400Ω, Channel.Channel1, InstructionControlbytes.Channel1_Input400Ω0x09)]
+        [InlineData(InputCalibrationMode.Input10V, Channel.Channel2, InstructionControlbytes.Channel2_Input5V0x8D)]
+        public void EachRangeAndChannelHasItsRegister(InputCalibrationMode mode, Channel channel, InstructionControlbytes register)
+        {
+            Assert.Equal(register, ParseInputType_Table1.InputCalibrationModeControlbytesMapping[Tuple.Create(mode, channel)]);
+        }
+
+        [Fact]
+        public void RangeReadingIsDecodedAndWrittenBackInTheRangesUnit()
+        {
+            var unit = EnumerationHelper.GetEnum<MeasureUnitAttribute>(InstructionControlbytes.Channel1_Input20mV0x0A).MeasureUnit;
+            string unitText = "";
+
+            var reading = DataTransferHelper.OneDecePoint(unit, new byte[] { 0x00, 0x70, 0x12 }, ref unitText);
+
+            Assert.Equal("70.12", reading);
+            Assert.Equal("mV", unitText);
+            Assert.Equal(new byte[] { 0x00, 0x70, 0x12 }, ValueConverter.TextValueToRegister2(unit.GetValueFormat(), reading + unitText));
+        }
+    }
+}
