@@ -2,6 +2,7 @@ using ValneRia.SmartMCT.Client.Common;
 using ValneRia.SmartMCT.Client.Constants;
 using ValneRia.SmartMCT.Client.Models;
 using ValneRia.SmartMCT.Client.ViewModel;
+using ValneRia.SmartMCT.Client.Business;
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;
@@ -20,6 +21,16 @@ namespace ValneRia.SmartMCT.Client.View
         public OutputCalibrate()
         {
             InitializeComponent();
+            this.Loaded += (sender, e) => ShowOutputUnits();
+        }
+
+        /// <summary>
+        /// 单位标签显示各通道的输出单位
+        /// </summary>
+        private void ShowOutputUnits()
+        {
+            lblChannel1ZeroCaliUnit.Text = lblChannel1FullCaliUnit.Text = MainWinParameter.Channel[0].OutputMeasureUnitString;
+            lblChannel2ZeroCaliUnit.Text = lblChannel2FullCaliUnit.Text = MainWinParameter.Channel[1].OutputMeasureUnitString;
         }
 
         #region 成员变量
@@ -37,8 +48,65 @@ namespace ValneRia.SmartMCT.Client.View
 
         #region 输出校准
         public Channel CurrentChannel { get; private set; }
+        /// <summary>
+        /// 离开本界面时发送一次 No50，使仪表退出输出校准；直接发送，不经定时器，
+        /// 因此下一个界面残留的命令不会随之发出。
+        /// </summary>
         public void LeaveOutputCalibrationRecover()
         {
+            if (!SerialPortUntility.IsOpen || MainWindow == null)
+            {
+                return;
+            }
+            MyTimer.Stop(MyTimerEnum.OutputSetup);
+            DataTransferHelper.SetbyteSendArr(0, 8, MainWindow.GetInstructionDataArea(InstructionSetNo.No50_OutputCalidationRecover));
+            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+        }
+
+        /// <summary>
+        /// 开始零点/满度校准写输出校准类型（0x14）；确认写入外部仪表读到的值（0x10，输出单位的格式）；
+        /// No50 写入校准类型的恢复值。
+        /// </summary>
+        public override byte[] GetInstructionDataArea(InstructionSetNo instructionSetNo)
+        {
+            switch (instructionSetNo)
+            {
+                case InstructionSetNo.No18_ZeroCalibrationChannel1:
+                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalidationType0x14, InstructionDataArea.OutputCalibrationType(Channel.Channel1, false));
+                case InstructionSetNo.No20_FullCalibrationChannel1:
+                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalidationType0x14, InstructionDataArea.OutputCalibrationType(Channel.Channel1, true));
+                case InstructionSetNo.No23_ZeroCalibrationChannel2:
+                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalidationType0x14, InstructionDataArea.OutputCalibrationType(Channel.Channel2, false));
+                case InstructionSetNo.No25_FullCalibrationChannel2:
+                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalidationType0x14, InstructionDataArea.OutputCalibrationType(Channel.Channel2, true));
+                case InstructionSetNo.No19_ZeroCalibrationChannel1Confirm:
+                    return ConfirmDataArea(0, txtZeroCalibrationChannel1.Text);
+                case InstructionSetNo.No21_FullCalibrationChannel1Confirm:
+                    return ConfirmDataArea(0, txtFullCalibrationChannel1.Text);
+                case InstructionSetNo.No24_ZeroCalibrationChannel2Confirm:
+                    return ConfirmDataArea(1, txtZeroCalibrationChannel2.Text);
+                case InstructionSetNo.No26_FullCalibrationChannel2Confirm:
+                    return ConfirmDataArea(1, txtFullCalibrationChannel2.Text);
+                case InstructionSetNo.No50_OutputCalidationRecover:
+                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalidationType0x14, InstructionDataArea.Recover);
+                default:
+                    return null;
+            }
+        }
+
+        private static byte[] ConfirmDataArea(int channelIndex, string text)
+        {
+            var format = MainWinParameter.Channel[channelIndex].OutputMeasureUnit.GetValueFormat();
+            return InstructionDataArea.Write(InstructionControlbytes.OutputCalidationConfirm0x10, ValueConverter.TextValueToRegister2(format, text));
+        }
+
+        public override void InstructionReplied(InstructionSetNo instructionSetNo, DataArea reply)
+        {
+            if (instructionSetNo >= InstructionSetNo.No18_ZeroCalibrationChannel1 && instructionSetNo <= InstructionSetNo.No26_FullCalibrationChannel2Confirm
+                || instructionSetNo == InstructionSetNo.No50_OutputCalidationRecover)
+            {
+                ShowMessage(InstructionDataArea.IsWriteSuccessful(reply) ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed);
+            }
         }
         /// <summary>
         /// Shared by the begin and confirm steps. It stores the instruction number and then starts
