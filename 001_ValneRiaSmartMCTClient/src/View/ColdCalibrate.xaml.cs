@@ -1,4 +1,7 @@
 using ValneRia.SmartMCT.Client.Models;
+using ValneRia.SmartMCT.Client.Business;
+using ValneRia.SmartMCT.Client.Common;
+using ValneRia.SmartMCT.Client.Constants;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -27,6 +30,64 @@ namespace ValneRia.SmartMCT.Client.View
             // that polls MainWinParameter; nothing is sent from this handler itself.
             MainWinParameter.bWaitShuChu = false;
             MainWinParameter.CmdShuChuIndex = 2;
+        }
+
+        /// <summary>
+        /// No30 读环境温度（0x0B）；No31 以本界面格式写入内置页的 txtWD1 或外置页的 tbCalibrationResult；
+        /// No401 写外置通道（0x0E）；No404 写迁移结果（0x22）。
+        /// </summary>
+        public override byte[] GetInstructionDataArea(InstructionSetNo instructionSetNo)
+        {
+            var format = MainWinParameter.Channel[0].InputTypebyte.GetValueFormat();
+            switch (instructionSetNo)
+            {
+                case InstructionSetNo.No30_ColdCalibrationExternalReadTemperture:
+                    return InstructionDataArea.Read(InstructionControlbytes.EnvironmentTemp0x0B);
+                case InstructionSetNo.No31_ColdCalibrateEnvironmentTemperature:
+                    var text = TabTemperatureExternal.IsSelected ? tbCalibrationResult.Text : txtWD1.Text;
+                    return InstructionDataArea.Write(InstructionControlbytes.EnvironmentTemp0x0B, ValueConverter.TextValueToRegister2(format, text));
+                case InstructionSetNo.No401_ColdCalibrationExternalWriteChannel:
+                    var channel = cmbSelectChannel.SelectedIndex == 1 ? Channel.Channel2 : Channel.Channel1;
+                    return InstructionDataArea.Write(InstructionControlbytes.EnvironmentTempSetChannel0x0E, (byte)channel);
+                case InstructionSetNo.No404_ColdCalibrationExternalWriteMigrateConfirm:
+                    return InstructionDataArea.Write(InstructionControlbytes.MigrateConfirm0x22, ValueConverter.TextValueToRegister2(format, tbMigrateResult.Text));
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// 读应答显示温度；写应答在两页显示结果并结束该次写入，回到读温度。
+        /// </summary>
+        public override void InstructionReplied(InstructionSetNo instructionSetNo, DataArea reply)
+        {
+            switch (instructionSetNo)
+            {
+                case InstructionSetNo.No30_ColdCalibrationExternalReadTemperture:
+                    var value = InstructionDataArea.Value(reply, InstructionControlbytes.EnvironmentTemp0x0B);
+                    if (value?.Length != 3)
+                    {
+                        return;
+                    }
+                    string unit = "";
+                    var temperature = DataTransferHelper.OneDecePointCeL(MeasureUnit.DegreesCelsius, value, cmbDecimalSelect.SelectedIndex, ref unit);
+                    txtWD0.Text = temperature;
+                    tbEnvTemp.Text = temperature;
+                    MainWinParameter.ColdEndTemperture = temperature;
+                    break;
+                case InstructionSetNo.No31_ColdCalibrateEnvironmentTemperature:
+                case InstructionSetNo.No401_ColdCalibrationExternalWriteChannel:
+                case InstructionSetNo.No404_ColdCalibrationExternalWriteMigrateConfirm:
+                    var message = InstructionDataArea.IsWriteSuccessful(reply) ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed;
+                    this.InternalShowMessage(message);
+                    this.ExternalShowMessage(message);
+                    MainWinParameter.CmdShuChuIndex = 1;
+                    if (MainWinParameter.InstructionSetNo == instructionSetNo)
+                    {
+                        MainWinParameter.InstructionSetNo = InstructionSetNo.UnKnow;
+                    }
+                    break;
+            }
         }
 
         public void InternalShowMessage(string message)
