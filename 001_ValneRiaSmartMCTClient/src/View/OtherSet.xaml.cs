@@ -1,5 +1,7 @@
 using ValneRia.SmartMCT.Client.Constants;
 using ValneRia.SmartMCT.Client.Models;
+using ValneRia.SmartMCT.Client.Business;
+using ValneRia.SmartMCT.Client.Common;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
@@ -65,6 +67,82 @@ namespace ValneRia.SmartMCT.Client.View
             MainWinParameter.bWaitShuChu = false;
             MainWinParameter.CmdShuChuIndex = 7;
             MyTimer.Start(MyTimerEnum.OutputSetup);
+        }
+        #endregion
+
+        #region 指令与应答
+        /// <summary>
+        /// No101 读地址、通讯设置和仪表配置；No28/No29 恢复/保存出厂设置命令；No88 写仪表配置；
+        /// No32 写地址和通讯设置。
+        /// </summary>
+        public override byte[] GetInstructionDataArea(InstructionSetNo instructionSetNo)
+        {
+            switch (instructionSetNo)
+            {
+                case InstructionSetNo.No101_ReadOtherSettings:
+                    return InstructionDataArea.Read(InstructionControlbytes.MeterAddress0x01, InstructionControlbytes.CommunicationSetting0x11, InstructionControlbytes.SetMeterSettings0x19);
+                case InstructionSetNo.No28_ResetFactorySettings:
+                    return InstructionDataArea.Write(InstructionControlbytes.ResetFactorySettings0x18, InstructionDataArea.Command);
+                case InstructionSetNo.No29_SaveFactorySettings:
+                    return InstructionDataArea.Write(InstructionControlbytes.SaveFactorySettings0x17, InstructionDataArea.Command);
+                case InstructionSetNo.No88:
+                    var channelIndex = MainWinParameter.OtherSettingSelectedChannel == SingleOrDualChannel.Second ? 1 : 0;
+                    return InstructionDataArea.Write(InstructionControlbytes.SetMeterSettings0x19, InstructionDataArea.MeterConfiguration(channelIndex,
+                        (MeterDisplayType)(cboLCD.SelectedValue ?? MeterDisplayType.LED), (ConditionerType)(cboTliq.SelectedValue ?? ConditionerType.Common)));
+                case InstructionSetNo.No32:
+                    return InstructionDataArea.Join(
+                        InstructionDataArea.Write(InstructionControlbytes.MeterAddress0x01, DataTransferHelper.SetTwoByteArr2013(txtAddress.Text.Trim())),
+                        InstructionDataArea.Write(InstructionControlbytes.CommunicationSetting0x11, InstructionDataArea.CommunicationSetting(
+                            (BandRates)(cboPort.SelectedValue ?? BandRates.Rate9600), (OddEvenValidationPlace)(cboXiao.SelectedValue ?? OddEvenValidationPlace.None), cboTing.SelectedIndex)));
+                default:
+                    return null;
+            }
+        }
+
+        public override void InstructionReplied(InstructionSetNo instructionSetNo, DataArea reply)
+        {
+            var message = InstructionDataArea.IsWriteSuccessful(reply) ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed;
+            switch (instructionSetNo)
+            {
+                case InstructionSetNo.No101_ReadOtherSettings:
+                    MyTimer.Stop(MyTimerEnum.Timer_Canshu);
+                    MainWinParameter.InstructionSetNo = InstructionSetNo.UnKnow;
+                    var address = InstructionDataArea.Value(reply, InstructionControlbytes.MeterAddress0x01);
+                    if (address?.Length == 2 && int.TryParse(StringUtil.ToHexString(address).Replace(" ", ""), out int addressValue))
+                    {
+                        txtAddress.Text = addressValue.ToString();
+                        lblYiAds.Text = "地址：" + addressValue;
+                    }
+                    var communication = InstructionDataArea.Value(reply, InstructionControlbytes.CommunicationSetting0x11);
+                    if (communication?.Length == 1)
+                    {
+                        InstructionDataArea.ReadCommunicationSetting(communication[0], out BandRates bandRate, out OddEvenValidationPlace parity, out int stopBitsIndex);
+                        cboPort.SelectedValue = bandRate;
+                        cboXiao.SelectedValue = parity;
+                        cboTing.SelectedIndex = stopBitsIndex;
+                    }
+                    var configuration = InstructionDataArea.Value(reply, InstructionControlbytes.SetMeterSettings0x19);
+                    if (configuration?.Length == 1)
+                    {
+                        InstructionDataArea.ReadMeterConfiguration(configuration[0], out int channelIndex, out MeterDisplayType display, out ConditionerType conditioner);
+                        cboTongdao.SelectedIndex = channelIndex;
+                        cboLCD.SelectedValue = display;
+                        cboTliq.SelectedValue = conditioner;
+                    }
+                    break;
+                case InstructionSetNo.No28_ResetFactorySettings:
+                    lblHF0.Text = message;
+                    break;
+                case InstructionSetNo.No29_SaveFactorySettings:
+                    lblHF1.Text = message;
+                    break;
+                case InstructionSetNo.No88:
+                    lblYiPei.Text = message;
+                    break;
+                case InstructionSetNo.No32:
+                    lblPort.Text = message;
+                    break;
+            }
         }
         #endregion
 

@@ -1,5 +1,6 @@
 using ValneRia.SmartMCT.Client.Constants;
 using ValneRia.SmartMCT.Client.Models;
+using ValneRia.SmartMCT.Client.Business;
 using System;
 using System.Globalization;
 using System.Linq;
@@ -28,6 +29,83 @@ namespace ValneRia.SmartMCT.Client.View
             MainWinParameter.InstructionSetNo = InstructionSetNo.No11_OverrangeWrite0x15;
             ShowMessage(GlobalResource.SettingParameters);
             MyTimer.Start(MyTimerEnum.Timer_Canshu, false);
+        }
+
+        /// <summary>
+        /// 断线输出方式（0x15）：跟随 0、保持 1、报警值 2，与单选按钮的顺序相同。
+        /// </summary>
+        private RadioButton[] ModeRadioButtons => new[] { rdoFollowMode, rdoHoldMode, rdoAlarmValueOutputMode };
+
+        /// <summary>
+        /// No42/No43 读断线输出方式和报警输出值；No11 写方式，No12 以本界面格式写报警输出值。
+        /// </summary>
+        public override byte[] GetInstructionDataArea(InstructionSetNo instructionSetNo)
+        {
+            switch (instructionSetNo)
+            {
+                case InstructionSetNo.No42_OverrangeRead0x15:
+                    return InstructionDataArea.Read(InstructionControlbytes.InputInterruptedOutputType0x15);
+                case InstructionSetNo.No43_OverrangeRead0x16:
+                    return InstructionDataArea.Read(InstructionControlbytes.InputInterruptedOutputType0x16);
+                case InstructionSetNo.No11_OverrangeWrite0x15:
+                    var mode = (byte)Math.Max(0, Array.FindIndex(ModeRadioButtons, radioButton => radioButton.IsChecked == true));
+                    return InstructionDataArea.Write(InstructionControlbytes.InputInterruptedOutputType0x15, mode);
+                case InstructionSetNo.No12_OverrangeWrite0x16:
+                    var format = MainWinParameter.Channel[0].InputTypebyte.GetValueFormat();
+                    return InstructionDataArea.Write(InstructionControlbytes.InputInterruptedOutputType0x16, ValueConverter.TextValueToRegister2(format, txtOverrangeOutputValue.Text));
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// 读方式后读报警输出值，读完停止；写方式为报警值时接着写报警输出值，最后一条显示结果并停止。
+        /// </summary>
+        public override void InstructionReplied(InstructionSetNo instructionSetNo, DataArea reply)
+        {
+            switch (instructionSetNo)
+            {
+                case InstructionSetNo.No42_OverrangeRead0x15:
+                    var mode = InstructionDataArea.Value(reply, InstructionControlbytes.InputInterruptedOutputType0x15);
+                    if (mode?.Length == 1 && mode[0] < ModeRadioButtons.Length)
+                    {
+                        ModeRadioButtons[mode[0]].IsChecked = true;
+                    }
+                    MainWinParameter.InstructionSetNo = InstructionSetNo.No43_OverrangeRead0x16;
+                    break;
+                case InstructionSetNo.No43_OverrangeRead0x16:
+                    var value = InstructionDataArea.Value(reply, InstructionControlbytes.InputInterruptedOutputType0x16);
+                    if (value?.Length == 3)
+                    {
+                        var text = ValueConverter.ReadReturnToDisplay2(MainWinParameter.Channel[0].InputTypebyte, value);
+                        txtOverrangeOutputValue.Text = decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal number) ? number.ToString("N3") : text;
+                    }
+                    StopSending();
+                    break;
+                case InstructionSetNo.No11_OverrangeWrite0x15:
+                    bool successful = InstructionDataArea.IsWriteSuccessful(reply);
+                    if (successful && rdoAlarmValueOutputMode.IsChecked == true)
+                    {
+                        MainWinParameter.InstructionSetNo = InstructionSetNo.No12_OverrangeWrite0x16;
+                        break;
+                    }
+                    StopSending();
+                    ShowMessage(successful ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed);
+                    break;
+                case InstructionSetNo.No12_OverrangeWrite0x16:
+                    StopSending();
+                    ShowMessage(InstructionDataArea.IsWriteSuccessful(reply) ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Timer_Canshu 每次都重发保持的指令，所以结束时停止它并清掉该指令。
+        /// </summary>
+        private static void StopSending()
+        {
+            MyTimer.Stop(MyTimerEnum.Timer_Canshu);
+            MainWinParameter.InstructionSetNo = InstructionSetNo.UnKnow;
         }
 
         public void ShowMessage(string message)
