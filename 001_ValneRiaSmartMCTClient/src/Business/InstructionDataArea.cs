@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using ValneRia.SmartMCT.Client.Constants;
 using ValneRia.SmartMCT.Client.Models;
@@ -107,6 +108,40 @@ namespace ValneRia.SmartMCT.Client.Business
         public static byte OutputCalibrationType(Channel channel, bool fullScale)
         {
             return (byte)((fullScale ? 0x01 : 0x00) + (channel == Channel.Channel2 ? 0x80 : 0x00));
+        }
+
+        /// <summary>
+        /// 报警寄存器（0x24/0xA4，3 字节）：报警方式（AlarmType）+ 报警值（本界面格式的 4 位 BCD，
+        /// 首字节 bit7 为负号）。
+        /// </summary>
+        public static byte[] AlarmRegister(AlarmType alarmType, InputTypeValues inputType, string value)
+        {
+            var digits = ValueConverter.TextValueToRegister2(inputType.GetValueFormat(), value);
+            return new[] { (byte)alarmType }.Concat(digits).Concat(new byte[2]).Take(3).ToArray();
+        }
+
+        public static string ReadAlarmRegister(byte[] value, InputTypeValues inputType, out AlarmType alarmType)
+        {
+            alarmType = (AlarmType)value[0];
+            var text = ValueConverter.ReadReturnToDisplay2(inputType, new[] { value[1], value[2] });
+            return decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal number) ? number.ToString(CultureInfo.InvariantCulture) : text;
+        }
+
+        /// <summary>
+        /// 上电报警延时寄存器（0x0B，3 字节）：报警方法索引（高 4 位）与报警动作索引（低 4 位）+
+        /// 延时秒数（2+2 位 BCD）。
+        /// </summary>
+        public static byte[] PowerOnAlarmDelayRegister(int methodIndex, int actionIndex, string seconds)
+        {
+            var digits = ValueConverter.TextValueToRegister2(new ValueFormat { IntLength = 2, DecimalLength = 2 }, seconds);
+            return new[] { (byte)((methodIndex << 4) | actionIndex) }.Concat(digits).ToArray();
+        }
+
+        public static string ReadPowerOnAlarmDelayRegister(byte[] value, out int methodIndex, out int actionIndex)
+        {
+            methodIndex = value[0] >> 4;
+            actionIndex = value[0] & 0x0F;
+            return StringUtil.Convert16To10(value[1]).PadLeft(2, '0') + "." + StringUtil.Convert16To10(value[2]).PadLeft(2, '0');
         }
 
         /// <summary>

@@ -143,14 +143,14 @@ namespace ValneRia.SmartMCT.Client.Business
                 }
             }
 
-            // This reads indexes 1 and 2, so the array needs at least three bytes. Both sentinel
-            // checks run after the unit is appended and replace the whole text.
-            if (readReturnValue[1] == 0xAA && readReturnValue[2] == 0xAA)
+            // The markers are three bytes, so a shorter value (the relay alarm's two bytes) has none.
+            // Both sentinel checks run after the unit is appended and replace the whole text.
+            if (readReturnValue.Length >= 3 && readReturnValue[1] == 0xAA && readReturnValue[2] == 0xAA)
             {
                 value = GlobalResource.NoData;
             }
             //无效
-            else if (firstByte == 0xFF && readReturnValue[1] == 0xFF && readReturnValue[2] == 0xFF)
+            else if (readReturnValue.Length >= 3 && firstByte == 0xFF && readReturnValue[1] == 0xFF && readReturnValue[2] == 0xFF)
             {
                 value = GlobalResource.None;
             }

@@ -1,5 +1,6 @@
 using ValneRia.SmartMCT.Client.Constants;
 using ValneRia.SmartMCT.Client.Models;
+using ValneRia.SmartMCT.Client.Business;
 using System;
 using System.Globalization;
 using System.Linq;
@@ -21,11 +22,122 @@ namespace ValneRia.SmartMCT.Client.View
         public RelayAarm()
         {
             InitializeComponent();
+            // 报警回差可选 0 到 25。
+            cmbAlarmBacklash.ItemsSource = Enumerable.Range(0, 26).ToArray();
+            cmbAlarmBacklash.SelectionChanged += (sender, e) =>
+            {
+                if (cmbAlarmBacklash.SelectedItem != null)
+                {
+                    txtAlarmBacklash.Text = cmbAlarmBacklash.SelectedItem.ToString();
+                }
+            };
+        }
+
+        private RadioButton[] MethodRadioButtons => new[] { rdoSettingOnly, rdoAndMode, rdoOrMode };
+
+        private RadioButton[] ActionRadioButtons => new[] { rdoHiAlr, rdoLoAlr, rdoOutside, rdoInside, rdoLoLeak };
+
+        /// <summary>
+        /// No46/No47 读两通道的报警寄存器（0x24/0xA4），No48 读报警回差（0x11），No49 读上电报警延时（0x0B）；
+        /// No13 写这四个寄存器，报警值按本界面格式。
+        /// </summary>
+        public override byte[] GetInstructionDataArea(InstructionSetNo instructionSetNo)
+        {
+            switch (instructionSetNo)
+            {
+                case InstructionSetNo.No46:
+                    return InstructionDataArea.Read(InstructionControlbytes.Channel1_AlarmTypeAndValue0x24);
+                case InstructionSetNo.No47:
+                    return InstructionDataArea.Read(InstructionControlbytes.Channel2_AlarmTypeAndValue0xA4);
+                case InstructionSetNo.No48:
+                    return InstructionDataArea.Read(InstructionControlbytes.AlarmBacklash0x11);
+                case InstructionSetNo.No49:
+                    return InstructionDataArea.Read(InstructionControlbytes.PowerOnAlarmDelay0x0B);
+                case InstructionSetNo.No13:
+                    return InstructionDataArea.Join(
+                        InstructionDataArea.Write(InstructionControlbytes.Channel1_AlarmTypeAndValue0x24,
+                            InstructionDataArea.AlarmRegister((AlarmType)(cboJdbj0.SelectedValue ?? AlarmType.HiAlr), MainWinParameter.Channel[0].InputTypebyte, txtJdbj0.Text)),
+                        InstructionDataArea.Write(InstructionControlbytes.Channel2_AlarmTypeAndValue0xA4,
+                            InstructionDataArea.AlarmRegister((AlarmType)(cboJdbj1.SelectedValue ?? AlarmType.HiAlr), MainWinParameter.Channel[1].InputTypebyte, txtJdbj1.Text)),
+                        InstructionDataArea.Write(InstructionControlbytes.AlarmBacklash0x11,
+                            ValueConverter.TextValueToRegister2(new ValueFormat { IntLength = 2 }, txtAlarmBacklash.Text)),
+                        InstructionDataArea.Write(InstructionControlbytes.PowerOnAlarmDelay0x0B, InstructionDataArea.PowerOnAlarmDelayRegister(
+                            Math.Max(0, Array.FindIndex(MethodRadioButtons, radioButton => radioButton.IsChecked == true)),
+                            Math.Max(0, Array.FindIndex(ActionRadioButtons, radioButton => radioButton.IsChecked == true)),
+                            txtPowerOnAlarmDelay.Text)));
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// 每条读应答填入界面并转到下一条，最后一条停止定时器；写应答显示结果并恢复发送按钮。
+        /// </summary>
+        public override void InstructionReplied(InstructionSetNo instructionSetNo, DataArea reply)
+        {
+            switch (instructionSetNo)
+            {
+                case InstructionSetNo.No46:
+                case InstructionSetNo.No47:
+                    int index = instructionSetNo == InstructionSetNo.No46 ? 0 : 1;
+                    var alarm = reply.DataBlocks.Values.FirstOrDefault()?.Valuebytes;
+                    if (alarm?.Length == 3)
+                    {
+                        var channel = MainWinParameter.Channel[index];
+                        channel.AlarmData = InstructionDataArea.ReadAlarmRegister(alarm, channel.InputTypebyte, out AlarmType alarmType);
+                        channel.AlarmType = alarmType;
+                        (index == 0 ? cboJdbj0 : cboJdbj1).SelectedValue = alarmType;
+                        (index == 0 ? txtJdbj0 : txtJdbj1).Text = channel.AlarmData;
+                        (index == 0 ? lblBJDW0 : lblBJDW1).Text = channel.InputMeasureUnitString;
+                    }
+                    MainWinParameter.InstructionSetNo = index == 0 ? InstructionSetNo.No47 : InstructionSetNo.No48;
+                    break;
+                case InstructionSetNo.No48:
+                    var backlash = reply.DataBlocks.Values.FirstOrDefault()?.Valuebytes;
+                    if (backlash?.Length == 1 && int.TryParse(StringUtil.ToHexString(backlash), out int backlashValue))
+                    {
+                        txtAlarmBacklash.Text = backlashValue.ToString();
+                        cmbAlarmBacklash.SelectedItem = backlashValue;
+                    }
+                    MainWinParameter.InstructionSetNo = InstructionSetNo.No49;
+                    break;
+                case InstructionSetNo.No49:
+                    var delay = reply.DataBlocks.Values.FirstOrDefault()?.Valuebytes;
+                    if (delay?.Length == 3)
+                    {
+                        txtPowerOnAlarmDelay.Text = InstructionDataArea.ReadPowerOnAlarmDelayRegister(delay, out int methodIndex, out int actionIndex);
+                        if (methodIndex < MethodRadioButtons.Length)
+                        {
+                            MethodRadioButtons[methodIndex].IsChecked = true;
+                        }
+                        if (actionIndex < ActionRadioButtons.Length)
+                        {
+                            ActionRadioButtons[actionIndex].IsChecked = true;
+                        }
+                    }
+                    MyTimer.Stop(MyTimerEnum.Timer_Canshu);
+                    MainWinParameter.InstructionSetNo = InstructionSetNo.UnKnow;
+                    break;
+                case InstructionSetNo.No13:
+                    MyTimer.Stop(MyTimerEnum.Timer_Canshu);
+                    MainWinParameter.InstructionSetNo = InstructionSetNo.UnKnow;
+                    bool successful = InstructionDataArea.IsWriteSuccessful(reply);
+                    ShowMessage(successful ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed);
+                    cmdSendBJ0.IsEnabled = true;
+                    if (successful)
+                    {
+                        MainWinParameter.Channel[0].AlarmType = (AlarmType)(cboJdbj0.SelectedValue ?? AlarmType.HiAlr);
+                        MainWinParameter.Channel[0].AlarmData = txtJdbj0.Text;
+                        MainWinParameter.Channel[1].AlarmType = (AlarmType)(cboJdbj1.SelectedValue ?? AlarmType.HiAlr);
+                        MainWinParameter.Channel[1].AlarmData = txtJdbj1.Text;
+                    }
+                    break;
+            }
         }
         private void CmdSendBJ_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             ShowMessage(GlobalResource.SettingParameters);
-            // The button is disabled here, and nothing in this class enables it again.
+            // The button is disabled here until the meter answers the write.
             cmdSendBJ0.IsEnabled = false;
             MainWinParameter.InstructionSetNo = InstructionSetNo.No13;
             MyTimer.Start(MyTimerEnum.Timer_Canshu, false);
