@@ -280,7 +280,7 @@ namespace ValneRia.SmartMCT.Client.View
 				case InstructionSetNo.No3_InputCalibrationChannel1ReadValue:
 				case InstructionSetNo.No16_InputCalibrationChannel2ReadValue:
 					var register = RangeRegister(channel);
-					var value = reply.DataBlocks.Values.FirstOrDefault()?.Valuebytes;
+					var value = InstructionDataArea.Value(reply, register);
 					if (value?.Length != 3)
 					{
 						return;

@@ -67,7 +67,11 @@ namespace ValneRia.SmartMCT.Client.View
             {
                 case InstructionSetNo.No42_OverrangeRead0x15:
                     var mode = InstructionDataArea.Value(reply, InstructionControlbytes.InputInterruptedOutputType0x15);
-                    if (mode?.Length == 1 && mode[0] < ModeRadioButtons.Length)
+                    if (mode?.Length != 1)
+                    {
+                        return;
+                    }
+                    if (mode[0] < ModeRadioButtons.Length)
                     {
                         ModeRadioButtons[mode[0]].IsChecked = true;
                     }
@@ -75,11 +79,12 @@ namespace ValneRia.SmartMCT.Client.View
                     break;
                 case InstructionSetNo.No43_OverrangeRead0x16:
                     var value = InstructionDataArea.Value(reply, InstructionControlbytes.InputInterruptedOutputType0x16);
-                    if (value?.Length == 3)
+                    if (value?.Length != 3)
                     {
-                        var text = ValueConverter.ReadReturnToDisplay2(MainWinParameter.Channel[0].InputTypebyte, value);
-                        txtOverrangeOutputValue.Text = decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal number) ? number.ToString("N3") : text;
+                        return;
                     }
+                    var text = ValueConverter.ReadReturnToDisplay2(MainWinParameter.Channel[0].InputTypebyte, value);
+                    txtOverrangeOutputValue.Text = decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal number) ? number.ToString("N3") : text;
                     StopSending();
                     break;
                 case InstructionSetNo.No11_OverrangeWrite0x15:

@@ -80,21 +80,27 @@ namespace ValneRia.SmartMCT.Client.View
                 case InstructionSetNo.No46:
                 case InstructionSetNo.No47:
                     int index = instructionSetNo == InstructionSetNo.No46 ? 0 : 1;
-                    var alarm = reply.DataBlocks.Values.FirstOrDefault()?.Valuebytes;
-                    if (alarm?.Length == 3)
+                    // Timer_Canshu resends the held read, so a reply is taken only for the register it holds.
+                    var alarm = InstructionDataArea.Value(reply, index == 0 ? InstructionControlbytes.Channel1_AlarmTypeAndValue0x24 : InstructionControlbytes.Channel2_AlarmTypeAndValue0xA4);
+                    if (alarm?.Length != 3)
                     {
-                        var channel = MainWinParameter.Channel[index];
-                        channel.AlarmData = InstructionDataArea.ReadAlarmRegister(alarm, channel.InputTypebyte, out AlarmType alarmType);
-                        channel.AlarmType = alarmType;
-                        (index == 0 ? cboJdbj0 : cboJdbj1).SelectedValue = alarmType;
-                        (index == 0 ? txtJdbj0 : txtJdbj1).Text = channel.AlarmData;
-                        (index == 0 ? lblBJDW0 : lblBJDW1).Text = channel.InputMeasureUnitString;
+                        return;
                     }
+                    var channel = MainWinParameter.Channel[index];
+                    channel.AlarmData = InstructionDataArea.ReadAlarmRegister(alarm, channel.InputTypebyte, out AlarmType alarmType);
+                    channel.AlarmType = alarmType;
+                    (index == 0 ? cboJdbj0 : cboJdbj1).SelectedValue = alarmType;
+                    (index == 0 ? txtJdbj0 : txtJdbj1).Text = channel.AlarmData;
+                    (index == 0 ? lblBJDW0 : lblBJDW1).Text = channel.InputMeasureUnitString;
                     MainWinParameter.InstructionSetNo = index == 0 ? InstructionSetNo.No47 : InstructionSetNo.No48;
                     break;
                 case InstructionSetNo.No48:
-                    var backlash = reply.DataBlocks.Values.FirstOrDefault()?.Valuebytes;
-                    if (backlash?.Length == 1 && int.TryParse(StringUtil.ToHexString(backlash), out int backlashValue))
+                    var backlash = InstructionDataArea.Value(reply, InstructionControlbytes.AlarmBacklash0x11);
+                    if (backlash?.Length != 1)
+                    {
+                        return;
+                    }
+                    if (int.TryParse(StringUtil.ToHexString(backlash), out int backlashValue))
                     {
                         txtAlarmBacklash.Text = backlashValue.ToString();
                         cmbAlarmBacklash.SelectedItem = backlashValue;
@@ -102,18 +108,19 @@ namespace ValneRia.SmartMCT.Client.View
                     MainWinParameter.InstructionSetNo = InstructionSetNo.No49;
                     break;
                 case InstructionSetNo.No49:
-                    var delay = reply.DataBlocks.Values.FirstOrDefault()?.Valuebytes;
-                    if (delay?.Length == 3)
+                    var delay = InstructionDataArea.Value(reply, InstructionControlbytes.PowerOnAlarmDelay0x0B);
+                    if (delay?.Length != 3)
                     {
-                        txtPowerOnAlarmDelay.Text = InstructionDataArea.ReadPowerOnAlarmDelayRegister(delay, out int methodIndex, out int actionIndex);
-                        if (methodIndex < MethodRadioButtons.Length)
-                        {
-                            MethodRadioButtons[methodIndex].IsChecked = true;
-                        }
-                        if (actionIndex < ActionRadioButtons.Length)
-                        {
-                            ActionRadioButtons[actionIndex].IsChecked = true;
-                        }
+                        return;
+                    }
+                    txtPowerOnAlarmDelay.Text = InstructionDataArea.ReadPowerOnAlarmDelayRegister(delay, out int methodIndex, out int actionIndex);
+                    if (methodIndex < MethodRadioButtons.Length)
+                    {
+                        MethodRadioButtons[methodIndex].IsChecked = true;
+                    }
+                    if (actionIndex < ActionRadioButtons.Length)
+                    {
+                        ActionRadioButtons[actionIndex].IsChecked = true;
                     }
                     MyTimer.Stop(MyTimerEnum.Timer_Canshu);
                     MainWinParameter.InstructionSetNo = InstructionSetNo.UnKnow;
