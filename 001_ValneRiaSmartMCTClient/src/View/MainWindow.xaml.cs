@@ -137,9 +137,16 @@ namespace ValneRia.SmartMCT.Client.View
             btnClosePort.IsEnabled = true;
             tbPortState.Text = portName;
             MainWinParameter.AutoReadTickCount = 0;
-            // 仪表应答前显示 Load；应答后显示所选界面。
-            ccView.Content = load;
             StartViewTimers(MainWinParameter.SelectedFunctionView);
+            ShowView(MainWinParameter.SelectedFunctionView, true);
+        }
+
+        /// <summary>
+        /// 显示界面；等待仪表且界面正在读仪表时先显示 Load，仪表应答后再显示界面。
+        /// </summary>
+        private void ShowView(FunctionViews functionView, bool waitForMeter)
+        {
+            ccView.Content = waitForMeter && MyTimer.MyTimerPairs.Values.Any(timer => timer.IsEnabled) ? (object)load : views[functionView];
         }
 
         private void BtnClosePort_Click(object sender, RoutedEventArgs e)
@@ -250,21 +257,26 @@ namespace ValneRia.SmartMCT.Client.View
             MainWinParameter.SelectedFunctionView = functionView;
             LogFacade.Debug("切换界面：" + functionView, true);
 
-            switch (functionView)
+            try
             {
-                case FunctionViews.ParameterSetting:
-                    parameterSet.LocateToCurrentMeterUI();
-                    break;
-                case FunctionViews.InputCalibration:
-                    inputCalibrate.InitUI();
-                    break;
+                switch (functionView)
+                {
+                    case FunctionViews.ParameterSetting:
+                        parameterSet.LocateToCurrentMeterUI();
+                        break;
+                    case FunctionViews.InputCalibration:
+                        inputCalibrate.InitUI();
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogFacade.Debug("进入界面 " + functionView, ex);
             }
 
-            if (ccView.Content != load)
-            {
-                ccView.Content = views[functionView];
-            }
+            bool waitForMeter = ccView.Content == load;
             StartViewTimers(functionView);
+            ShowView(functionView, waitForMeter);
 
             if (functionView == FunctionViews.ParameterSetting)
             {

@@ -56,6 +56,12 @@ namespace ValneRia.SmartMCT.Client.View
         public MeterParameterSettingUC CurrentMeterUC;
 
         public MeterParameterSettingModel CurrentSettingModel { get; private set; }
+
+        /// <summary>
+        /// CurrentSettingModel, or the selected tab's model while no tab switch has set it (the
+        /// first tab is selected before MainWindow is assigned).
+        /// </summary>
+        private MeterParameterSettingModel SelectedSettingModel => this.CurrentSettingModel ?? MeterParamSettingInfos.First(info => info.MeterTabItem.IsSelected).MeterUC.Model;
         #endregion
 
         private void ParameterSet_Loaded(object sender, RoutedEventArgs e)
@@ -134,7 +140,7 @@ namespace ValneRia.SmartMCT.Client.View
         /// </summary>
         public override byte[] GetInstructionDataArea(InstructionSetNo instructionSetNo)
         {
-            var m = this.CurrentSettingModel;
+            var m = this.SelectedSettingModel;
             switch (instructionSetNo)
             {
                 case InstructionSetNo.No5_ParameterSetting_WriteChannel1:
@@ -175,7 +181,7 @@ namespace ValneRia.SmartMCT.Client.View
             }
 
             MyTimer.Stop(MyTimerEnum.Timer_Canshu);
-            var m = this.CurrentSettingModel;
+            var m = this.SelectedSettingModel;
             bool successful = InstructionDataArea.IsWriteSuccessful(reply);
             var message = successful ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed;
             if (channel1)
