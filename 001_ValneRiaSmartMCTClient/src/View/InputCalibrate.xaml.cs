@@ -171,8 +171,8 @@ namespace ValneRia.SmartMCT.Client.View
 				MainWinParameter.InputCalibrationChannel1InputModeIndex = MainWindow.GetIndexFromControlName(button.Name);
 
 				ShowMessage("");
-				// Only InitControls touches this button again, and it sets it back to disabled, so
-				// a row can be confirmed only once per click on its input button.
+				// The row's next range reading enables it again, so a row is confirmed once per
+				// reading.
 				button.IsEnabled = false;
 
 				MainWinParameter.InputCalibrationChannel = Channel.Channel1;
