@@ -80,6 +80,19 @@ namespace ValneRia.SmartMCT.Client.Business
         }
 
         /// <summary>
+        /// 写应答的结果提示
+        /// </summary>
+        public static string WriteResultMessage(bool successful)
+        {
+            return successful ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed;
+        }
+
+        public static string WriteResultMessage(DataArea reply)
+        {
+            return WriteResultMessage(IsWriteSuccessful(reply));
+        }
+
+        /// <summary>
         /// 应答中寄存器的值，没有该寄存器时为 null。
         /// </summary>
         public static byte[] Value(DataArea reply, InstructionControlbytes register)

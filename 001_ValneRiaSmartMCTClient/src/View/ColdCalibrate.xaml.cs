@@ -78,7 +78,7 @@ namespace ValneRia.SmartMCT.Client.View
                 case InstructionSetNo.No31_ColdCalibrateEnvironmentTemperature:
                 case InstructionSetNo.No401_ColdCalibrationExternalWriteChannel:
                 case InstructionSetNo.No404_ColdCalibrationExternalWriteMigrateConfirm:
-                    var message = InstructionDataArea.IsWriteSuccessful(reply) ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed;
+                    var message = InstructionDataArea.WriteResultMessage(reply);
                     this.InternalShowMessage(message);
                     this.ExternalShowMessage(message);
                     MainWinParameter.CmdShuChuIndex = 1;

@@ -295,7 +295,7 @@ namespace ValneRia.SmartMCT.Client.View
 					break;
 				case InstructionSetNo.No4_WriteChannel1Confirm:
 				case InstructionSetNo.No17_WriteChannel2Confirm:
-					ShowMessage(InstructionDataArea.IsWriteSuccessful(reply) ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed);
+					ShowMessage(InstructionDataArea.WriteResultMessage(reply));
 					MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.WriteChannelRecoverAfterConfirm;
 					break;
 				case InstructionSetNo.No40_InputCalibrationChannel1RecoverAfterConfirmation:
@@ -304,7 +304,7 @@ namespace ValneRia.SmartMCT.Client.View
 					break;
 				case InstructionSetNo.No2:
 				case InstructionSetNo.No15:
-					ShowMessage(InstructionDataArea.IsWriteSuccessful(reply) ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed);
+					ShowMessage(InstructionDataArea.WriteResultMessage(reply));
 					break;
 			}
 		}

@@ -101,7 +101,7 @@ namespace ValneRia.SmartMCT.Client.View
 
         public override void InstructionReplied(InstructionSetNo instructionSetNo, DataArea reply)
         {
-            var message = InstructionDataArea.IsWriteSuccessful(reply) ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed;
+            var message = InstructionDataArea.WriteResultMessage(reply);
             switch (instructionSetNo)
             {
                 case InstructionSetNo.No101_ReadOtherSettings:

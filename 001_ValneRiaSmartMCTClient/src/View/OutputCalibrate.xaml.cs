@@ -105,7 +105,7 @@ namespace ValneRia.SmartMCT.Client.View
             if (instructionSetNo >= InstructionSetNo.No18_ZeroCalibrationChannel1 && instructionSetNo <= InstructionSetNo.No26_FullCalibrationChannel2Confirm
                 || instructionSetNo == InstructionSetNo.No50_OutputCalidationRecover)
             {
-                ShowMessage(InstructionDataArea.IsWriteSuccessful(reply) ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed);
+                ShowMessage(InstructionDataArea.WriteResultMessage(reply));
             }
         }
         /// <summary>

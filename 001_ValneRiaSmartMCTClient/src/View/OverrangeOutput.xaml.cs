@@ -95,11 +95,11 @@ namespace ValneRia.SmartMCT.Client.View
                         break;
                     }
                     StopSending();
-                    ShowMessage(successful ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed);
+                    ShowMessage(InstructionDataArea.WriteResultMessage(successful));
                     break;
                 case InstructionSetNo.No12_OverrangeWrite0x16:
                     StopSending();
-                    ShowMessage(InstructionDataArea.IsWriteSuccessful(reply) ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed);
+                    ShowMessage(InstructionDataArea.WriteResultMessage(reply));
                     break;
             }
         }

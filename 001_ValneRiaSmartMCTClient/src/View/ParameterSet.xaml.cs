@@ -183,7 +183,7 @@ namespace ValneRia.SmartMCT.Client.View
             MyTimer.Stop(MyTimerEnum.Timer_Canshu);
             var m = this.SelectedSettingModel;
             bool successful = InstructionDataArea.IsWriteSuccessful(reply);
-            var message = successful ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed;
+            var message = InstructionDataArea.WriteResultMessage(successful);
             if (channel1)
             {
                 m.ShowMessageC1 = message;

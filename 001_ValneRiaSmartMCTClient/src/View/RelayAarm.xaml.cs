@@ -129,7 +129,7 @@ namespace ValneRia.SmartMCT.Client.View
                     MyTimer.Stop(MyTimerEnum.Timer_Canshu);
                     MainWinParameter.InstructionSetNo = InstructionSetNo.UnKnow;
                     bool successful = InstructionDataArea.IsWriteSuccessful(reply);
-                    ShowMessage(successful ? GlobalResource.WriteSucceeded : GlobalResource.WriteFailed);
+                    ShowMessage(InstructionDataArea.WriteResultMessage(successful));
                     cmdSendBJ0.IsEnabled = true;
                     if (successful)
                     {
