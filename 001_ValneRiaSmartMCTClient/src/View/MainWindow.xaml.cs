@@ -40,6 +40,7 @@ namespace ValneRia.SmartMCT.Client.View
         /// </summary>
         private InstructionSetNo pendingInstruction;
         private bool isChangingView;
+        private DebugWindow debugWindow;
 
         public MainWindow()
         {
@@ -70,12 +71,19 @@ namespace ValneRia.SmartMCT.Client.View
                 { FunctionViews.OtherSetting, otherSet },
             };
 
-            // 定时器在 UI 线程触发这些动作；没有界面的功能（主窗口、Load）不做任何事。
+            // 定时器在 UI 线程触发这些动作；没有界面的功能（主窗口、Load）不做任何事。仪表通讯中断时 Load 让位于界面，显示中断提示。
             foreach (FunctionViews functionView in Enum.GetValues(typeof(FunctionViews)))
             {
                 views.TryGetValue(functionView, out MeterViewBase view);
                 MainWinParameter.ConnectedAction[functionView] = () => Dispatcher.Invoke(() => view?.MeterConnected());
-                MainWinParameter.InterruptedAction[functionView] = () => Dispatcher.Invoke(() => view?.MeterInterrupted());
+                MainWinParameter.InterruptedAction[functionView] = () => Dispatcher.Invoke(() =>
+                {
+                    if (ccView.Content == load)
+                    {
+                        ShowView(MainWinParameter.SelectedFunctionView, false);
+                    }
+                    view?.MeterInterrupted();
+                });
             }
 
             SerialPortUntility.Initialize(SerialPortReceived, SerialPortError);
@@ -120,6 +128,8 @@ namespace ValneRia.SmartMCT.Client.View
                 return;
             }
 
+            // 打开串口从自动读取开始，先识别仪表，其它界面的指令才有通道的输入输出类型与单位。
+            lstViews.SelectedValue = FunctionViews.AutoReadView;
             try
             {
                 SerialPortUntility.Open(portName);
@@ -488,9 +498,18 @@ namespace ValneRia.SmartMCT.Client.View
 
         private void BtnDebugWindow_Click(object sender, RoutedEventArgs e)
         {
-            var debugWindow = new DebugWindow { Owner = this };
+            if (debugWindow != null)
+            {
+                debugWindow.Activate();
+                return;
+            }
+            debugWindow = new DebugWindow { Owner = this };
             LogFacade.SetDebugWindow(debugWindow);
-            debugWindow.Closed += (s, args) => LogFacade.SetDebugWindow(null);
+            debugWindow.Closed += (s, args) =>
+            {
+                debugWindow = null;
+                LogFacade.SetDebugWindow(null);
+            };
             debugWindow.Show();
         }
     }
