@@ -393,7 +393,7 @@ namespace ValneRia.SmartMCT.Client.Business
             {
                 case InputCalibrationCmdType.ReadChannelInputSignalMode:
                     MainWinParameter.ConnectedAction[FunctionViews.InputCalibration]();
-                    DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No55_ReadMeterBasicSettings));
+                    DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(InstructionSetNo.No55_ReadMeterBasicSettings));
                     SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
                     MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.ReadChannelInputSignalMode;
                     break;

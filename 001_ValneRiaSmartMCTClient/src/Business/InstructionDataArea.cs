@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using ValneRia.SmartMCT.Client.Common;
 using ValneRia.SmartMCT.Client.Constants;
 using ValneRia.SmartMCT.Client.Models;
+using ValneRia.SmartMCT.Client.Resources;
 
 namespace ValneRia.SmartMCT.Client.Business
 {
@@ -121,6 +123,16 @@ namespace ValneRia.SmartMCT.Client.Business
         public static byte OutputCalibrationType(Channel channel, bool fullScale)
         {
             return (byte)((fullScale ? 0x01 : 0x00) + (channel == Channel.Channel2 ? 0x80 : 0x00));
+        }
+
+        /// <summary>
+        /// 输入校准：20mV、70mV、100mV 共用一个量程寄存器，仪表按通道输入类型测量其中之一。
+        /// 行给出变送器输入类型（TransInputType）而通道输入类型不在该行量程校准时，读量程前先写入该类型（No2/No15）。
+        /// </summary>
+        public static bool InputTypeWrittenFirst(InputTypeValues channelInputType, InputCalibrationMode rowMode, int transInputType)
+        {
+            ParseInputType_Table1.InputTypeCalibrationModeMapping.TryGetValue(channelInputType, out InputCalibrationMode[] modes);
+            return transInputType != 0 && modes?.Contains(rowMode) != true;
         }
 
         /// <summary>

@@ -117,7 +117,7 @@ namespace ValneRia.SmartMCT.Client.View
 				MainWinParameter.InputCalibrationChannel1InputModeIndex = MainWindow.GetIndexFromControlName(button.Name);
 				FindControlByName<TextBlock>(this, TextBlockPrefixChannel1Message + MainWinParameter.InputCalibrationChannel1InputModeIndex.ToString()).Visibility = Visibility.Visible;
 				MainWinParameter.InputCalibrationChannel = Channel.Channel1;
-				MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.ReadInputValue;
+				MainWinParameter.InputCalibrationCmdType = FirstStep(Channel.Channel1);
 				MainWinParameter.bXiaoZhunShuRu = true;
 
 				// The handler only records what to send; the command goes out from the
@@ -143,7 +143,7 @@ namespace ValneRia.SmartMCT.Client.View
 				// the lookup throws, they are already changed but the timer is not started.
 				MainWinParameter.InputCalibrationChannel2InputModeIndex = MainWindow.GetIndexFromControlName(((FrameworkElement)sender).Name);
 				MainWinParameter.InputCalibrationChannel = Channel.Channel2;
-				MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.ReadInputValue;
+				MainWinParameter.InputCalibrationCmdType = FirstStep(Channel.Channel2);
 				var label = FindControlByName<TextBlock>(this, $"lblSRT{MainWinParameter.InputCalibrationChannel2InputModeIndex}");
 				MainWinParameter.bXiaoZhunShuRu = true;
 				label.Visibility = Visibility.Visible;
@@ -223,9 +223,36 @@ namespace ValneRia.SmartMCT.Client.View
 		/// </summary>
 		private static InstructionControlbytes RangeRegister(Channel channel)
 		{
-			int index = channel == Channel.Channel1 ? MainWinParameter.InputCalibrationChannel1InputModeIndex : MainWinParameter.InputCalibrationChannel2InputModeIndex;
-			var mode = InputCalibrationModeButtonIndexMapping.First(pair => pair.Value == index).Key;
-			return ParseInputType_Table1.InputCalibrationModeControlbytesMapping[Tuple.Create(mode, channel)];
+			return ParseInputType_Table1.InputCalibrationModeControlbytesMapping[Tuple.Create(RowMode(channel), channel)];
+		}
+
+		private static int RowIndex(Channel channel)
+		{
+			return channel == Channel.Channel1 ? MainWinParameter.InputCalibrationChannel1InputModeIndex : MainWinParameter.InputCalibrationChannel2InputModeIndex;
+		}
+
+		private static InputCalibrationMode RowMode(Channel channel)
+		{
+			return InputCalibrationModeButtonIndexMapping.First(pair => pair.Value == RowIndex(channel)).Key;
+		}
+
+		/// <summary>
+		/// 行的变送器输入类型（TransInputType）
+		/// </summary>
+		private static int TransInputType(Channel channel)
+		{
+			return MainWinParameter.InputCalibrationInstructionSets[RowIndex(channel)].TransInputType;
+		}
+
+		/// <summary>
+		/// 通道输入类型不在行的量程校准时先写入行的输入类型（No2/No15），否则直接读量程。
+		/// </summary>
+		private static InputCalibrationCmdType FirstStep(Channel channel)
+		{
+			var inputType = MainWinParameter.Channel[channel == Channel.Channel1 ? 0 : 1].InputTypebyte;
+			return InstructionDataArea.InputTypeWrittenFirst(inputType, RowMode(channel), TransInputType(channel))
+				? InputCalibrationCmdType.WriteChannelInputType
+				: InputCalibrationCmdType.ReadInputValue;
 		}
 
 		private TextBox RangeTextBox(Channel channel)
@@ -237,7 +264,7 @@ namespace ValneRia.SmartMCT.Client.View
 
 		/// <summary>
 		/// 读量程（No3/No16）、确认校准（No4/No17，写入行中输入的标准值）、确认后恢复（No40/No44）、
-		/// 写输入类型（No2/No15）。
+		/// 写行的输入类型（No2/No15）。
 		/// </summary>
 		public override byte[] GetInstructionDataArea(InstructionSetNo instructionSetNo)
 		{
@@ -256,9 +283,9 @@ namespace ValneRia.SmartMCT.Client.View
 				case InstructionSetNo.No44_InputCalibrationChannel2RecoverAfterConfirmation:
 					return InstructionDataArea.Write(RangeRegister(channel), InstructionDataArea.Recover, InstructionDataArea.Recover, InstructionDataArea.Recover);
 				case InstructionSetNo.No2:
-					return InstructionDataArea.Write(InstructionControlbytes.Channel1_InputType0x02, (byte)MainWinParameter.Channel[0].InputTypebyte);
+					return InstructionDataArea.Write(InstructionControlbytes.Channel1_InputType0x02, (byte)TransInputType(Channel.Channel1));
 				case InstructionSetNo.No15:
-					return InstructionDataArea.Write(InstructionControlbytes.Channel2_InputType0x82, (byte)MainWinParameter.Channel[1].InputTypebyte);
+					return InstructionDataArea.Write(InstructionControlbytes.Channel2_InputType0x82, (byte)TransInputType(Channel.Channel2));
 				default:
 					return null;
 			}
@@ -287,9 +314,8 @@ namespace ValneRia.SmartMCT.Client.View
 					}
 					string unitText = "";
 					RangeTextBox(channel).Text = DataTransferHelper.OneDecePoint(EnumerationHelper.GetEnum<MeasureUnitAttribute>(register).MeasureUnit, value, ref unitText) + unitText;
-					int index = channel == Channel.Channel1 ? MainWinParameter.InputCalibrationChannel1InputModeIndex : MainWinParameter.InputCalibrationChannel2InputModeIndex;
-					FindControlByName<TextBlock>(this, (channel == Channel.Channel1 ? TextBlockPrefixChannel1Message : "lblSRT") + index).Visibility = Visibility.Visible;
-					FindControlByName<Button>(this, (channel == Channel.Channel1 ? ButtonPrefixChannel1Confirm : ButtonPrefixChannel2Confirm) + index).IsEnabled = true;
+					FindControlByName<TextBlock>(this, (channel == Channel.Channel1 ? TextBlockPrefixChannel1Message : "lblSRT") + RowIndex(channel)).Visibility = Visibility.Visible;
+					FindControlByName<Button>(this, (channel == Channel.Channel1 ? ButtonPrefixChannel1Confirm : ButtonPrefixChannel2Confirm) + RowIndex(channel)).IsEnabled = true;
 					// 读到一次即停，用户在行中输入标准值后确认校准。
 					MyTimer.Stop(MyTimerEnum.Timer_InputCalibration);
 					break;
@@ -304,7 +330,15 @@ namespace ValneRia.SmartMCT.Client.View
 					break;
 				case InstructionSetNo.No2:
 				case InstructionSetNo.No15:
-					ShowMessage(InstructionDataArea.WriteResultMessage(reply));
+					// 写入成功后通道按行的输入类型测量，再读该行量程；失败则提示并停止。
+					if (!InstructionDataArea.IsWriteSuccessful(reply))
+					{
+						ShowMessage(InstructionDataArea.WriteResultMessage(reply));
+						MyTimer.Stop(MyTimerEnum.Timer_InputCalibration);
+						break;
+					}
+					MainWinParameter.Channel[channel == Channel.Channel1 ? 0 : 1].InputTypebyte = (InputTypeValues)TransInputType(channel);
+					MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.ReadInputValue;
 					break;
 			}
 		}

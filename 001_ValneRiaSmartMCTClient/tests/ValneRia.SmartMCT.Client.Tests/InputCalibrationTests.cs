@@ -3,6 +3,7 @@ using ValneRia.SmartMCT.Client.Attributes;
 using ValneRia.SmartMCT.Client.Business;
 using ValneRia.SmartMCT.Client.Common;
 using ValneRia.SmartMCT.Client.Constants;
+using ValneRia.SmartMCT.Client.Models;
 using ValneRia.SmartMCT.Client.Resources;
 using Xunit;
 
@@ -18,6 +19,19 @@ namespace ValneRia.SmartMCT.Client.Tests
         public void EachRangeAndChannelHasItsRegister(InputCalibrationMode mode, Channel channel, InstructionControlbytes register)
         {
             Assert.Equal(register, ParseInputType_Table1.InputCalibrationModeControlbytesMapping[Tuple.Create(mode, channel)]);
+        }
+
+        // Rows: 1 = 20mV (type S), 2 = 70mV (type K), 3 = 100mV (no type).
+        [Theory]
+        [InlineData(InputTypeValues.Input0x01_K, 1, true)]
+        [InlineData(InputTypeValues.Input0x01_K, 2, false)]
+        [InlineData(InputTypeValues.Input0x04_B, 1, false)]
+        [InlineData(InputTypeValues.Input0x01_K, 3, false)]
+        public void RowWritesItsInputTypeFirstOnlyWhenTheChannelsTypeDoesNotCalibrateItsRange(InputTypeValues channelType, int row, bool writtenFirst)
+        {
+            var transInputType = MainWinParameter.InputCalibrationInstructionSets[row].TransInputType;
+
+            Assert.Equal(writtenFirst, InstructionDataArea.InputTypeWrittenFirst(channelType, (InputCalibrationMode)row, transInputType));
         }
 
         [Fact]
