@@ -153,6 +153,21 @@ namespace ValneRia.SmartMCT.Client.Business
         }
 
         /// <summary>
+        /// 断线报警输出值（0x16）：断线时仪表的输出值，与输出校准一样按通道一输出单位的格式。
+        /// </summary>
+        public static byte[] OverrangeValueRegister(string text)
+        {
+            return ValueConverter.TextValueToRegister2(MainWinParameter.Channel[0].OutputMeasureUnit.GetValueFormat(), text);
+        }
+
+        public static string ReadOverrangeValue(byte[] value)
+        {
+            string unit = "";
+            var text = DataTransferHelper.OneDecePoint(MainWinParameter.Channel[0].OutputMeasureUnit, value, ref unit);
+            return decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal number) ? number.ToString("N3") : text;
+        }
+
+        /// <summary>
         /// 上电报警延时寄存器（0x0B，3 字节）：报警方法索引（高 4 位）与报警动作索引（低 4 位）+
         /// 延时秒数（2+2 位 BCD）。
         /// </summary>

@@ -37,7 +37,7 @@ namespace ValneRia.SmartMCT.Client.View
         private RadioButton[] ModeRadioButtons => new[] { rdoFollowMode, rdoHoldMode, rdoAlarmValueOutputMode };
 
         /// <summary>
-        /// No42/No43 读断线输出方式和报警输出值；No11 写方式，No12 以本界面格式写报警输出值。
+        /// No42/No43 读断线输出方式和报警输出值；No11 写方式，No12 以通道一输出单位的格式写报警输出值。
         /// </summary>
         public override byte[] GetInstructionDataArea(InstructionSetNo instructionSetNo)
         {
@@ -51,8 +51,7 @@ namespace ValneRia.SmartMCT.Client.View
                     var mode = (byte)Math.Max(0, Array.FindIndex(ModeRadioButtons, radioButton => radioButton.IsChecked == true));
                     return InstructionDataArea.Write(InstructionControlbytes.InputInterruptedOutputType0x15, mode);
                 case InstructionSetNo.No12_OverrangeWrite0x16:
-                    var format = MainWinParameter.Channel[0].InputTypebyte.GetValueFormat();
-                    return InstructionDataArea.Write(InstructionControlbytes.InputInterruptedOutputType0x16, ValueConverter.TextValueToRegister2(format, txtOverrangeOutputValue.Text));
+                    return InstructionDataArea.Write(InstructionControlbytes.InputInterruptedOutputType0x16, InstructionDataArea.OverrangeValueRegister(txtOverrangeOutputValue.Text));
                 default:
                     return null;
             }
@@ -83,8 +82,7 @@ namespace ValneRia.SmartMCT.Client.View
                     {
                         return;
                     }
-                    var text = ValueConverter.ReadReturnToDisplay2(MainWinParameter.Channel[0].InputTypebyte, value);
-                    txtOverrangeOutputValue.Text = decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal number) ? number.ToString("N3") : text;
+                    txtOverrangeOutputValue.Text = InstructionDataArea.ReadOverrangeValue(value);
                     StopSending();
                     break;
                 case InstructionSetNo.No11_OverrangeWrite0x15:

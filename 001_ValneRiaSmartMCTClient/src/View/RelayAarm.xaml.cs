@@ -22,15 +22,15 @@ namespace ValneRia.SmartMCT.Client.View
         public RelayAarm()
         {
             InitializeComponent();
-            // 报警回差可选 0 到 25。
+            // 报警回差可选 0 到 25。XAML 的处理程序已将事件标为已处理，所以这里也接收已处理的事件。
             cmbAlarmBacklash.ItemsSource = Enumerable.Range(0, 26).ToArray();
-            cmbAlarmBacklash.SelectionChanged += (sender, e) =>
+            cmbAlarmBacklash.AddHandler(ComboBox.SelectionChangedEvent, new SelectionChangedEventHandler((sender, e) =>
             {
                 if (cmbAlarmBacklash.SelectedItem != null)
                 {
                     txtAlarmBacklash.Text = cmbAlarmBacklash.SelectedItem.ToString();
                 }
-            };
+            }), true);
         }
 
         private RadioButton[] MethodRadioButtons => new[] { rdoSettingOnly, rdoAndMode, rdoOrMode };

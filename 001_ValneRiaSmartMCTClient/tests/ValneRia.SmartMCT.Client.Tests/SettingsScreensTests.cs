@@ -10,15 +10,17 @@ namespace ValneRia.SmartMCT.Client.Tests
     /// </summary>
     public class SettingsScreensTests
     {
-        [Theory]
-        [InlineData(InputTypeValues.Input0x0F_4_20mA, "21.5", new byte[] { 0x02, 0x15, 0x00 })]
-        [InlineData(InputTypeValues.Input0x19_0_10V, "10.5", new byte[] { 0x01, 0x05, 0x00 })]
-        [InlineData(InputTypeValues.Input0x14_0_70mV, "-1.25", new byte[] { 0x80, 0x01, 0x25 })]
-        public void OverrangeValueIsEncodedInThisScreensFormat(InputTypeValues inputType, string text, byte[] expected)
+        [Fact]
+        public void OverrangeValueIsInTheOutputUnitsFormatForATemperatureInput()
         {
             MainWinParameter.SelectedFunctionView = FunctionViews.OverrangeOutput;
+            MainWinParameter.Channel[0].InputTypebyte = InputTypeValues.Input0x01_K;
+            MainWinParameter.Channel[0].OutputMeasureUnit = MeasureUnit.MilloAmpaere;
 
-            Assert.Equal(expected, ValueConverter.TextValueToRegister2(inputType.GetValueFormat(), text));
+            var register = InstructionDataArea.OverrangeValueRegister("3.8");
+
+            Assert.Equal(new byte[] { 0x00, 0x38, 0x00 }, register);
+            Assert.Equal("3.800", InstructionDataArea.ReadOverrangeValue(register));
         }
 
         [Fact]
