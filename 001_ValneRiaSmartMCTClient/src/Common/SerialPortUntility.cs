@@ -27,6 +27,11 @@ namespace ValneRia.SmartMCT.Client.Common
         /// </summary>
         private static readonly ManualResetEventSlim _dataReceiveCompleted = new ManualResetEventSlim(initialState: true);
 
+        /// <summary>
+        /// 接收一帧的最长时间：超时未收到帧尾 BB 则结束本次读取。
+        /// </summary>
+        private static readonly TimeSpan ReceiveTimeout = TimeSpan.FromSeconds(1);
+
         public static bool IsInitialized
         {
             get { return _sp != null; }
@@ -357,10 +362,12 @@ namespace ValneRia.SmartMCT.Client.Common
 
                         rece = "";
                         // Reading continues until the hex text ends in "BB", which is the frame
-                        // trailer, or until the port closes. There is no timeout, so a reply
-                        // without the trailer keeps this loop running.
+                        // trailer, until the port closes, or until ReceiveTimeout has passed. A
+                        // reply without the trailer is then handed on as it is, and the reply
+                        // handler drops it as an invalid frame.
+                        var deadline = DateTime.Now + ReceiveTimeout;
                         while ((string.IsNullOrWhiteSpace(rece) || rece.TrimEnd().Length >= 2 && !rece.TrimEnd().Substring(rece.TrimEnd().Length - 2, 2).Equals("BB"))
-                               && sp.IsOpen)
+                               && sp.IsOpen && DateTime.Now < deadline)
                         {
                             var count = sp.BytesToRead;
                             if (count <= 0)
