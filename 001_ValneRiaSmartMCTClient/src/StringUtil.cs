@@ -332,9 +332,10 @@ namespace ValneRia.SmartMCT.Client
             str = (str?.TrimStart('0') ?? "0");
 
             double value;
-            // If the text does not parse under the current culture, the dot is tried as a comma
-            // for cultures that use a decimal comma. If parsing still fails, value stays 0.
-            if (!double.TryParse(str, out value))
+            // The text is parsed with '.' as the decimal point whatever the current culture. If it
+            // does not parse, the dot is tried as a comma under the current culture. If parsing
+            // still fails, value stays 0.
+            if (!double.TryParse(str, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
             {
                 if(str.IndexOf('.') != -1)
                 {

@@ -132,8 +132,8 @@ namespace ValneRia.SmartMCT.Client.Business
 
             if (endWithUnit)
             {
-                // For KiloOhm the suffix is "%" instead of the unit's description.
-                if (measureUnit != MeasureUnit.KiloOhm)
+                // A percent-sign unit takes "%"; every other unit takes its description.
+                if (measureUnit != MeasureUnit.PercentSign)
                 {
                     value += EnumerationHelper.GetEnumDescription(measureUnit);
                 }

@@ -265,43 +265,31 @@ namespace ValneRia.SmartMCT.Client.Common
             }
             else
             {
+                // Bit 7 of the first byte is the minus sign: the digits are read from all three
+                // bytes with that bit cleared, and the sign goes in front.
+                string sign = bytTemp[0] >= 128 ? "-" : "";
+                byte first = (byte)(bytTemp[0] & 0x7F);
                 switch (measureUnit)
                 {
                     case MeasureUnit.DegreesCelsius:
                         string temp1 = "";
-                        // For negatives only the first byte is used, so the result is "-" plus two
-                        // digits, and bytes 1 and 2 are ignored.
-                        if (bytTemp[0] >= 128)
-                        {
-                            temp1 = "-" + StringUtil.TakeStringFromRight("00" + (bytTemp[0] - 128), 2);
-                        }
-                        else
-                        {
-                            // Digit pairs are joined as AABB.CC. For example, bytes 01 23 45 give
-                            // "0123.45", which formats as 123.45.
-                            temp1 = StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[0]), 2) +
-                                        StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[1]), 2) +
-                                        "." +
-                                        StringUtil.TakeStringFromLeft(StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2), 1) +
-                                        StringUtil.TakeStringFromRight(StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2), 1);
-                        }
+                        // Digit pairs are joined as AABB.CC. For example, bytes 01 23 45 give
+                        // "0123.45", which formats as 123.45.
+                        temp1 = sign + StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(first), 2) +
+                                    StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[1]), 2) +
+                                    "." +
+                                    StringUtil.TakeStringFromLeft(StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2), 1) +
+                                    StringUtil.TakeStringFromRight(StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2), 1);
                         returnStr = StringUtil.Format(temp1, "0.00");
                         break;
 
                     case MeasureUnit.Ohm:
                     case MeasureUnit.MilloVolt:
                         string temp2 = "";
-                        if (bytTemp[0] >= 128)
-                        {
-                            temp2 = "-" + StringUtil.TakeStringFromRight("00" + (bytTemp[0] - 128), 2);
-                        }
-                        else
-                        {
-                            temp2 = StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[0]), 2) +
-                                StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[1]), 2) +
-                                 "." +
-                                 StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2);
-                        }
+                        temp2 = sign + StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(first), 2) +
+                            StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[1]), 2) +
+                             "." +
+                             StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2);
 
                         returnStr = StringUtil.Format(temp2, "0.00");
                         break;
@@ -309,20 +297,13 @@ namespace ValneRia.SmartMCT.Client.Common
                     case MeasureUnit.MilloAmpaere:
                     case MeasureUnit.Volt:
                         string temp3 = "";
-                        if (bytTemp[0] >= 128)
-                        {
-                            temp3 = "-" + StringUtil.TakeStringFromRight("00" + (bytTemp[0] - 128), 2);
-                        }
-                        else
-                        {
-                            // Here the point sits inside the second byte as AAB.BCC. For example,
-                            // bytes 01 23 45 give "012.345".
-                            temp3 = StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[0]), 2) +
-                                        StringUtil.TakeStringFromLeft(StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[1]), 2), 1) +
-                                        "." +
-                                 StringUtil.TakeStringFromRight(StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[1]), 2), 1) +
-                                        StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2);
-                        }
+                        // Here the point sits inside the second byte as AAB.BCC. For example,
+                        // bytes 01 23 45 give "012.345".
+                        temp3 = sign + StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(first), 2) +
+                                    StringUtil.TakeStringFromLeft(StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[1]), 2), 1) +
+                                    "." +
+                             StringUtil.TakeStringFromRight(StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[1]), 2), 1) +
+                                    StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2);
 
                         returnStr = StringUtil.Format(temp3, "0.000");
                         break;
@@ -399,8 +380,7 @@ namespace ValneRia.SmartMCT.Client.Common
                                         StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2), "0.000");
                     break;
             }
-            // For KiloOhm the unit shown is "%" and not the unit's own description.
-            Unit = measureUnit == MeasureUnit.KiloOhm ? "%" : measureUnit.GetEnumDescription();
+            Unit = measureUnit == MeasureUnit.PercentSign ? "%" : measureUnit.GetEnumDescription();
 
 
 
@@ -505,7 +485,7 @@ namespace ValneRia.SmartMCT.Client.Common
             }
 
             string tempStr = returnStr;
-            Unit = measureUnit == MeasureUnit.KiloOhm ? "%" : measureUnit.GetEnumDescription();
+            Unit = measureUnit == MeasureUnit.PercentSign ? "%" : measureUnit.GetEnumDescription();
 
             if ((bytTemp[1] == 0xAA) && (bytTemp[2] == 0xAA))
             {

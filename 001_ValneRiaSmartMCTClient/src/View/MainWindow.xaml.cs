@@ -492,7 +492,7 @@ namespace ValneRia.SmartMCT.Client.View
                 return text;
             }
             var unit = inputType.Unit();
-            return number.ToString(CultureInfo.InvariantCulture) + (unit == MeasureUnit.KiloOhm ? "%" : unit == MeasureUnit.UnKnow ? "" : unit.GetEnumDescription());
+            return number.ToString(CultureInfo.InvariantCulture) + (unit == MeasureUnit.UnKnow ? "" : unit.GetEnumDescription());
         }
         #endregion
 

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using ValneRia.SmartMCT.Client.Attributes;
 using ValneRia.SmartMCT.Client.Business;
 using ValneRia.SmartMCT.Client.Common;
@@ -34,17 +36,36 @@ namespace ValneRia.SmartMCT.Client.Tests
             Assert.Equal(writtenFirst, InstructionDataArea.InputTypeWrittenFirst(channelType, (InputCalibrationMode)row, transInputType));
         }
 
-        [Fact]
-        public void RangeReadingIsDecodedAndWrittenBackInTheRangesUnit()
+        [Theory]
+        [InlineData(new byte[] { 0x00, 0x70, 0x12 }, "70.12")]
+        [InlineData(new byte[] { 0x80, 0x70, 0x12 }, "-70.12")]
+        public void RangeReadingIsDecodedAndWrittenBackInTheRangesUnit(byte[] value, string expected)
         {
             var unit = EnumerationHelper.GetEnum<MeasureUnitAttribute>(InstructionControlbytes.Channel1_Input20mV0x0A).MeasureUnit;
             string unitText = "";
 
-            var reading = DataTransferHelper.OneDecePoint(unit, new byte[] { 0x00, 0x70, 0x12 }, ref unitText);
+            var reading = DataTransferHelper.OneDecePoint(unit, (byte[])value.Clone(), ref unitText);
 
-            Assert.Equal("70.12", reading);
+            Assert.Equal(expected, reading);
             Assert.Equal("mV", unitText);
-            Assert.Equal(new byte[] { 0x00, 0x70, 0x12 }, ValueConverter.TextValueToRegister2(unit.GetValueFormat(), reading + unitText));
+            Assert.Equal(value, ValueConverter.TextValueToRegister2(unit.GetValueFormat(), reading + unitText));
+        }
+
+        [Fact]
+        public void RangeReadingKeepsItsDecimalPointUnderADecimalCommaCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                string unitText = "";
+
+                Assert.Equal("70.12", DataTransferHelper.OneDecePoint(MeasureUnit.MilloVolt, new byte[] { 0x00, 0x70, 0x12 }, ref unitText));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }

@@ -21,6 +21,7 @@ namespace ValneRia.SmartMCT.Client.Tests
 
             Assert.Equal(new byte[] { 0x00, 0x38, 0x00 }, register);
             Assert.Equal("3.800", InstructionDataArea.ReadOverrangeValue(register));
+            Assert.Equal("-1.250", InstructionDataArea.ReadOverrangeValue(new byte[] { 0x80, 0x12, 0x50 }));
         }
 
         [Fact]
