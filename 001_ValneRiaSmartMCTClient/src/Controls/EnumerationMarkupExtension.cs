@@ -40,11 +40,10 @@ namespace ValneRia.SmartMCT.Client.Controls
             private set
             {
                 if (_enumType == value) return;
-                // A nullable enum type passes this check, but _enumType stores the type exactly as
-                // given.
+                // A nullable enum type is stored as its enum type, whose values are listed.
                 var enumType = Nullable.GetUnderlyingType(value) ?? value;
                 if (!enumType.IsEnum) { throw new ArgumentException("Type must be an Enum."); }
-                _enumType = value;
+                _enumType = enumType;
             }
         }
 

@@ -41,7 +41,7 @@ namespace ValneRia.SmartMCT.Client.Resources
             switch (outputType)
             {
                 // The "none" and "no signal" codes have no unit and keep UnKnow. Every other code
-                // reads its unit from its MeasureUnitAttribute.
+                // reads its unit from its MeasureUnitAttribute; a code without one keeps UnKnow.
                 case OutputTypeValues.Output0x0_None:
                     break;
                 case OutputTypeValues.Output0xAA_NoSignal:
@@ -49,7 +49,7 @@ namespace ValneRia.SmartMCT.Client.Resources
                 case OutputTypeValues.Output0xFF_None:
                     break;
                 default:
-                    result = outputType.GetEnum<Attributes.MeasureUnitAttribute>().MeasureUnit;
+                    result = outputType.GetEnum<Attributes.MeasureUnitAttribute>()?.MeasureUnit ?? MeasureUnit.UnKnow;
                     break;
             }
             return result;

@@ -45,6 +45,7 @@ namespace ValneRia.SmartMCT.Client.Tests
             Assert.Equal(MeterType.MillivoltResistanceTransmitter, ParseInputType_Table1.InputTypeDatas[InputTypeValues.Input0x21_0_400Ω].MeterType);
             Assert.Equal("℃", MeasureUnit.DegreesCelsius.GetEnumDescription());
             Assert.Equal(MeasureUnit.MilloAmpaere, ParseOutputType_Table2.OutputTypeMeasureUnit(0x02));
+            Assert.Equal(MeasureUnit.UnKnow, ParseOutputType_Table2.OutputTypeMeasureUnit(0x55));
             Assert.Equal(GlobalResource.NoSignal, ParseOutputType_Table2.OutputTypeDescription(OutputTypeValues.Output0xAA_NoSignal));
         }
     }

@@ -1,4 +1,6 @@
+using System.Linq;
 using ValneRia.SmartMCT.Client.Business;
+using ValneRia.SmartMCT.Client.Controls;
 using ValneRia.SmartMCT.Client.Constants;
 using ValneRia.SmartMCT.Client.Models;
 using Xunit;
@@ -34,6 +36,14 @@ namespace ValneRia.SmartMCT.Client.Tests
             Assert.Equal(1, channelIndex);
             Assert.Equal(MeterDisplayType.LCD, display);
             Assert.Equal(ConditionerType.Common, conditioner);
+        }
+
+        [Fact]
+        public void PickerListsTheValuesOfANullableEnum()
+        {
+            var members = (EnumerationMarkupExtension.EnumerationMember[])new EnumerationMarkupExtension(typeof(MeterDisplayType?)).ProvideValue(null);
+
+            Assert.Equal(new object[] { MeterDisplayType.LED, MeterDisplayType.LCD }, members.Select(member => member.Value));
         }
 
         [Fact]
