@@ -232,7 +232,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         ADCalibration,
 
         /// <summary>
-        /// 20mV/70mV 量程的AD校准
+        /// 400Ω 量程的AD校准
         /// </summary>
         ADCalibrationOf400R
     }

@@ -176,8 +176,8 @@ namespace ValneRia.SmartMCT.Client.View
 				button.IsEnabled = false;
 
 				MainWinParameter.InputCalibrationChannel = Channel.Channel1;
-				// Rows 1 and 2 send ADCalibrationOf400R; every other row sends ADCalibration.
-				MainWinParameter.InputCalibrationCmdType = MainWinParameter.InputCalibrationChannel1InputModeIndex == 1 || MainWinParameter.InputCalibrationChannel1InputModeIndex == 2 ? InputCalibrationCmdType.ADCalibrationOf400R : InputCalibrationCmdType.ADCalibration;
+				// The 400Ω row sends ADCalibrationOf400R; every other row sends ADCalibration.
+				MainWinParameter.InputCalibrationCmdType = MainWinParameter.InputCalibrationChannel1InputModeIndex == InputCalibrationModeButtonIndexMapping[InputCalibrationMode.Input400Ω] ? InputCalibrationCmdType.ADCalibrationOf400R : InputCalibrationCmdType.ADCalibration;
 				MainWinParameter.bXiaoZhunShuRu = true;
 				// Both channels' confirms set this flag; the timer sends the confirm only while it is set.
 				MainWinParameter.isWriteCali = true;
@@ -204,7 +204,7 @@ namespace ValneRia.SmartMCT.Client.View
 				ShowMessage(GlobalResource.CalibrateWriting);
 				button.IsEnabled = false;
 				MainWinParameter.InputCalibrationChannel = Channel.Channel2;
-				MainWinParameter.InputCalibrationCmdType = MainWinParameter.InputCalibrationChannel2InputModeIndex == 1 || MainWinParameter.InputCalibrationChannel2InputModeIndex == 2 ? InputCalibrationCmdType.ADCalibrationOf400R : InputCalibrationCmdType.ADCalibration;
+				MainWinParameter.InputCalibrationCmdType = MainWinParameter.InputCalibrationChannel2InputModeIndex == InputCalibrationModeButtonIndexMapping[InputCalibrationMode.Input400Ω] ? InputCalibrationCmdType.ADCalibrationOf400R : InputCalibrationCmdType.ADCalibration;
 				MainWinParameter.bXiaoZhunShuRu = true;
 				MainWinParameter.isWriteCali = true;
 
