@@ -9,7 +9,7 @@ namespace ValneRia.SmartMCT.Client.View
     /// </summary>
     public partial class ChangePasswordWindow : PopupWindowBase
     {
-        internal const string AesKey = "YOUR_32_CHARACTER_AES_KEY_HERE!!";
+        internal static string AesKey => ClientSettings.AesKey;
 
         public ChangePasswordWindow()
         {

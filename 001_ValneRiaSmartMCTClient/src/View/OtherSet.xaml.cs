@@ -27,13 +27,13 @@ namespace ValneRia.SmartMCT.Client.View
             // and cmdSendHF1 has 1. Changing the tab order changes which password is checked and
             // which command is sent.
             int iTag = (sender as Control).TabIndex;
-            if (iTag == 0 && txtHF0.Text.Trim() != "000000")
+            if (iTag == 0 && txtHF0.Text.Trim() != ClientSettings.ResetFactorySettingsPassword)
             {
                 new CustomDialog(GlobalResource.PasswordErrorMessage).Show();
 
                 return;
             }
-            if (iTag == 1 && txtHF1.Text.Trim() != "666666")
+            if (iTag == 1 && txtHF1.Text.Trim() != ClientSettings.SaveFactorySettingsPassword)
             {
                 new CustomDialog(GlobalResource.PasswordErrorMessage).Show();
                 return;
