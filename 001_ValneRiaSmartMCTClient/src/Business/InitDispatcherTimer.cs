@@ -96,7 +96,7 @@ namespace ValneRia.SmartMCT.Client.Business
                 }
                 catch (Exception ex)
                 {
-                    LogFacade.Debug(nameof(myTimerEnum), ex);
+                    LogFacade.Debug(myTimerEnum.ToString(), ex);
                 }
             };
 

@@ -254,12 +254,12 @@ namespace ValneRia.SmartMCT.Client.View
         private void TextBox_Pasting(object sender, DataObjectPastingEventArgs e)
         {
 
-            // Pasted text must parse as a whole number with NumberStyles.Any, which also allows
-            // currency symbols and group separators; non-text data is always refused.
+            // Pasted text must parse as a whole number with the same number styles as the
+            // LostFocus handler; non-text data is always refused.
             if (e.DataObject.GetDataPresent(typeof(string)))
             {
                 if (!double.TryParse(e.DataObject.GetData(typeof(string)) as string,
-                    System.Globalization.NumberStyles.Any,
+                    System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands,
                     System.Globalization.CultureInfo.CurrentCulture, out var _))
                 {
                     e.CancelCommand();

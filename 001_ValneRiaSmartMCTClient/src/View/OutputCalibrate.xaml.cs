@@ -261,10 +261,9 @@ namespace ValneRia.SmartMCT.Client.View
             if (e.DataObject.GetDataPresent(typeof(String)))
             {
                 String text = e.DataObject.GetData(typeof(String)) as String;
-                // Pasted text is checked as a whole, not character by character. NumberStyles.Any
-                // also accepts currency symbols, exponents and thousands separators. LostFocus
-                // reformats whatever gets through.
-                if (!Double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out double output))
+                // Pasted text is checked as a whole, not character by character, with the same
+                // number styles as the LostFocus parse, which reformats whatever gets through.
+                if (!Double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out double output))
                 {
                     e.CancelCommand();
                 }

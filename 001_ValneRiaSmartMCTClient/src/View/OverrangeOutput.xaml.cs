@@ -191,10 +191,9 @@ namespace ValneRia.SmartMCT.Client.View
         {
             if (e.DataObject.GetDataPresent(typeof(String)))
             {
-                // The whole pasted text must parse with NumberStyles.Any, so group separators,
-                // currency symbols or exponents still get through. The LostFocus handler then
-                // reformats or rejects them.
-                if (double.TryParse((string)(e.DataObject.GetData(typeof(String)) as String), NumberStyles.Any, CultureInfo.CurrentCulture, out var result))
+                // The whole pasted text must parse with the same number styles as the LostFocus
+                // handler, which then reformats it.
+                if (double.TryParse((string)(e.DataObject.GetData(typeof(String)) as String), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out var result))
                 {
                     return;
                 }
