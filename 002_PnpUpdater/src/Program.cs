@@ -4,9 +4,8 @@ namespace PnpUpdater
     {
         static int Main(string[] args)
         {
-            // The install result is discarded, so the exit code is always 0.
-            DriverInstaller.UpdateDriver();
-            return 0;
+            // The exit code is 0 when the driver was installed and 1 when the install failed.
+            return DriverInstaller.UpdateDriver() ? 0 : 1;
         }
     }
 }
