@@ -132,15 +132,8 @@ namespace ValneRia.SmartMCT.Client.Business
 
             if (endWithUnit)
             {
-                // A percent-sign unit takes "%"; every other unit takes its description.
-                if (measureUnit != MeasureUnit.PercentSign)
-                {
-                    value += EnumerationHelper.GetEnumDescription(measureUnit);
-                }
-                else
-                {
-                    value += "%";
-                }
+                // The unit's description, e.g. "kΩ", or "%" for the percent-sign unit.
+                value += EnumerationHelper.GetEnumDescription(measureUnit);
             }
 
             // The markers are three bytes, so a shorter value (the relay alarm's two bytes) has none.

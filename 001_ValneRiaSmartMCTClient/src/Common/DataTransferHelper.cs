@@ -380,7 +380,7 @@ namespace ValneRia.SmartMCT.Client.Common
                                         StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2), "0.000");
                     break;
             }
-            Unit = measureUnit == MeasureUnit.PercentSign ? "%" : measureUnit.GetEnumDescription();
+            Unit = measureUnit.GetEnumDescription();
 
 
 
@@ -485,7 +485,7 @@ namespace ValneRia.SmartMCT.Client.Common
             }
 
             string tempStr = returnStr;
-            Unit = measureUnit == MeasureUnit.PercentSign ? "%" : measureUnit.GetEnumDescription();
+            Unit = measureUnit.GetEnumDescription();
 
             if ((bytTemp[1] == 0xAA) && (bytTemp[2] == 0xAA))
             {
