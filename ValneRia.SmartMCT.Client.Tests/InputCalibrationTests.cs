@@ -60,7 +60,7 @@ namespace ValneRia.SmartMCT.Client.Tests
             {
                 string unitText = "";
 
-                Assert.Equal("70.12", DataTransferHelper.OneDecePoint(MeasureUnit.MilloVolt, new byte[] { 0x00, 0x70, 0x12 }, ref unitText));
+                Assert.Equal("70.12", DataTransferHelper.OneDecePoint(MeasureUnit.MilliVolt, new byte[] { 0x00, 0x70, 0x12 }, ref unitText));
             }
             finally
             {

@@ -24,7 +24,7 @@ namespace ValneRia.SmartMCT.Client.Tests
         [InlineData(FunctionViews.ParameterSetting, InputTypeValues.Input0x0F_4_20mA, 3, 3)]
         [InlineData(FunctionViews.ParameterSetting, InputTypeValues.Input0x14_0_70mV, 4, 2)]
         [InlineData(FunctionViews.ColdCalibration, InputTypeValues.Input0x01_K, 5, 1)]
-        [InlineData(FunctionViews.RelayAarm, InputTypeValues.Input0x10_0_5V, 1, 3)]
+        [InlineData(FunctionViews.RelayAlarm, InputTypeValues.Input0x10_0_5V, 1, 3)]
         [InlineData(FunctionViews.OverrangeOutput, InputTypeValues.Input0x0F_4_20mA, 3, 3)]
         public void ValueFormatFollowsTheScreen(FunctionViews view, InputTypeValues inputType, int intLength, int decimalLength)
         {
@@ -41,10 +41,10 @@ namespace ValneRia.SmartMCT.Client.Tests
         {
             Assert.Equal("Pt100 IEC60751, α=0.00385", InputTypeValues.Input0x09_PT100.Description());
             Assert.Equal("Input0x80_NoData", InputTypeValues.Input0x80_NoData.Description());
-            Assert.Equal(MeasureUnit.MilloVolt, InputTypeValues.Input0x13_0_20mV.Unit());
+            Assert.Equal(MeasureUnit.MilliVolt, InputTypeValues.Input0x13_0_20mV.Unit());
             Assert.Equal(MeterType.MillivoltResistanceTransmitter, ParseInputType_Table1.InputTypeDatas[InputTypeValues.Input0x21_0_400Ω].MeterType);
             Assert.Equal("℃", MeasureUnit.DegreesCelsius.GetEnumDescription());
-            Assert.Equal(MeasureUnit.MilloAmpaere, ParseOutputType_Table2.OutputTypeMeasureUnit(0x02));
+            Assert.Equal(MeasureUnit.MilliAmpere, ParseOutputType_Table2.OutputTypeMeasureUnit(0x02));
             Assert.Equal(MeasureUnit.UnKnow, ParseOutputType_Table2.OutputTypeMeasureUnit(0x55));
             Assert.Equal(GlobalResource.NoSignal, ParseOutputType_Table2.OutputTypeDescription(OutputTypeValues.Output0xAA_NoSignal));
         }

@@ -7,7 +7,7 @@ namespace ValneRia.SmartMCT.Client.Tests
     public class OutputCalibrationTests
     {
         [Theory]
-        [InlineData(MeasureUnit.MilloAmpaere, "20.012", new byte[] { 0x02, 0x00, 0x12 })]
+        [InlineData(MeasureUnit.MilliAmpere, "20.012", new byte[] { 0x02, 0x00, 0x12 })]
         [InlineData(MeasureUnit.Volt, "-0.005", new byte[] { 0x80, 0x00, 0x05 })]
         public void ConfirmValueIsEncodedInTheOutputUnitsFormat(MeasureUnit outputUnit, string text, byte[] expected)
         {

@@ -12,7 +12,7 @@ namespace ValneRia.SmartMCT.Client.Tests
         [InlineData(InputTypeValues.Input0x09_PT100, AlarmType.Outside, "-150", new byte[] { 0x02, 0x81, 0x50 })]
         public void AlarmValueIsEncodedAndDecodedInThisScreensFormat(InputTypeValues inputType, AlarmType alarmType, string text, byte[] register)
         {
-            MainWinParameter.SelectedFunctionView = FunctionViews.RelayAarm;
+            MainWinParameter.SelectedFunctionView = FunctionViews.RelayAlarm;
 
             Assert.Equal(register, InstructionDataArea.AlarmRegister(alarmType, inputType, text));
             Assert.Equal(text, InstructionDataArea.ReadAlarmRegister(register, inputType, out AlarmType readType));

@@ -17,7 +17,7 @@ namespace ValneRia.SmartMCT.Client.Tests
         {
             MainWinParameter.SelectedFunctionView = FunctionViews.OverrangeOutput;
             MainWinParameter.Channel[0].InputTypebyte = InputTypeValues.Input0x01_K;
-            MainWinParameter.Channel[0].OutputMeasureUnit = MeasureUnit.MilloAmpaere;
+            MainWinParameter.Channel[0].OutputMeasureUnit = MeasureUnit.MilliAmpere;
 
             var register = InstructionDataArea.OverrangeValueRegister("3.8");
 
@@ -49,11 +49,11 @@ namespace ValneRia.SmartMCT.Client.Tests
         [Fact]
         public void CommunicationSettingByteReadsBackIntoTheSameChoices()
         {
-            var value = InstructionDataArea.CommunicationSetting(BandRates.Rate19200, OddEvenValidationPlace.Even, 1);
+            var value = InstructionDataArea.CommunicationSetting(BaudRates.Rate19200, OddEvenValidationPlace.Even, 1);
 
             Assert.Equal(0x33, value);
-            InstructionDataArea.ReadCommunicationSetting(value, out BandRates bandRate, out OddEvenValidationPlace parity, out int stopBitsIndex);
-            Assert.Equal(BandRates.Rate19200, bandRate);
+            InstructionDataArea.ReadCommunicationSetting(value, out BaudRates bandRate, out OddEvenValidationPlace parity, out int stopBitsIndex);
+            Assert.Equal(BaudRates.Rate19200, bandRate);
             Assert.Equal(OddEvenValidationPlace.Even, parity);
             Assert.Equal(1, stopBitsIndex);
             Assert.Equal(new byte[] { 0x00, 0x12 }, Common.DataTransferHelper.SetTwoByteArr2013("12"));

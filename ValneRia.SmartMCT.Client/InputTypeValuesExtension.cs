@@ -290,12 +290,12 @@ namespace ValneRia.SmartMCT.Client
                     return inputType.Unit().GetValueFormat();
                 // Relay alarm uses shorter fields, for example 2+2 for mV and mA, so its values
                 // have less integer room than in the calibration views.
-                case FunctionViews.RelayAarm:
+                case FunctionViews.RelayAlarm:
 
                     switch (inputType.Unit())
                     {
-                        case MeasureUnit.MilloVolt:
-                        case MeasureUnit.MilloAmpaere:
+                        case MeasureUnit.MilliVolt:
+                        case MeasureUnit.MilliAmpere:
                             return CreateValueFormat(2, 2);
                         case MeasureUnit.Ohm:
                             return CreateValueFormat(3, 1);
@@ -323,10 +323,10 @@ namespace ValneRia.SmartMCT.Client
         {
             switch (measureUnit)
             {
-                case MeasureUnit.MilloVolt:
+                case MeasureUnit.MilliVolt:
                 case MeasureUnit.Ohm:
                     return CreateValueFormat(4, 2);
-                case MeasureUnit.MilloAmpaere:
+                case MeasureUnit.MilliAmpere:
                 case MeasureUnit.Volt:
                     return CreateValueFormat(3, 3);
                 default:

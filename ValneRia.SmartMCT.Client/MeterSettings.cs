@@ -26,7 +26,7 @@ namespace ValneRia.SmartMCT.Client
                 case InstructionControlbytes.Channel1_MeasureDataDotRight0x0F:
                 case InstructionControlbytes.Channel2_MeasureDataDotRight0x8F:
                 case InstructionControlbytes.CommunicationSetting0x11:
-                case InstructionControlbytes.OutputCalidationType0x14:
+                case InstructionControlbytes.OutputCalibrationType0x14:
                 case InstructionControlbytes.InputInterruptedOutputType0x15:
                 case InstructionControlbytes.SaveFactorySettings0x17:
                 case InstructionControlbytes.ResetFactorySettings0x18:
@@ -45,12 +45,12 @@ namespace ValneRia.SmartMCT.Client
                 case InstructionControlbytes.Channel2_Input20mA0x8C:
                 case InstructionControlbytes.Channel1_Input5V0x0D:
                 case InstructionControlbytes.Channel2_Input5V0x8D:
-                case InstructionControlbytes.OutputCalidationConfirm0x10:
+                case InstructionControlbytes.OutputCalibrationConfirm0x10:
                 case InstructionControlbytes.Channel1_MeasureFloor_TempMcz0x12:
                 case InstructionControlbytes.Channel1_MeasureTop_TempMcz0x13:
                 case InstructionControlbytes.Channel2_MeasureFloor_TempMcz0x92:
                 case InstructionControlbytes.Channel2_MeasureTop_TempMcz0x93:
-                case InstructionControlbytes.InputInterruptedOutputType0x16:
+                case InstructionControlbytes.InputInterruptedOutputValue0x16:
                 case InstructionControlbytes.Channel1_MeasureFloor_SignalIsolator0x20:
                 case InstructionControlbytes.Channel1_MeasureTop_SignalIsolator0x21:
                 case InstructionControlbytes.Channel2_MeasureFloor_SignalIsolator0xA0:
@@ -72,7 +72,7 @@ namespace ValneRia.SmartMCT.Client
         {
             switch (((InputTypeValues)inputType).Unit())
             {
-                case MeasureUnit.MilloAmpaere:
+                case MeasureUnit.MilliAmpere:
                     return (int)Constants.InputSignType.Current;
                 case MeasureUnit.UnKnow:
                     return (int)Constants.InputSignType.None;

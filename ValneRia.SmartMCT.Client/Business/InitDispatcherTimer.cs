@@ -9,7 +9,7 @@ namespace ValneRia.SmartMCT.Client.Business
 {
     /// <summary>
     /// Wires the tick handlers of the shared timers. Each tick builds a command into
-    /// ParamReference.byteSendArr and queues it by assigning SerialPortUntility.SetSendBytes. Which
+    /// ParamReference.byteSendArr and queues it by assigning SerialPortUtility.SetSendBytes. Which
     /// command is sent depends on flags in MainWinParameter, so the timers coordinate only through
     /// that shared state.
     /// </summary>
@@ -121,7 +121,7 @@ namespace ValneRia.SmartMCT.Client.Business
 
         private void AutoRead_Tick(object sender, EventArgs e)
         {
-            if (!SerialPortUntility.IsOpen)
+            if (!SerialPortUtility.IsOpen)
             {
                 return;
             }
@@ -138,7 +138,7 @@ namespace ValneRia.SmartMCT.Client.Business
                 // values. Every other status sends nothing.
                 case 0:
                     DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(InstructionSetNo.No55_ReadMeterBasicSettings));
-                    SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                    SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                     MainWinParameter.Status_Receive = 0;
                     break;
                 case 1:
@@ -176,14 +176,14 @@ namespace ValneRia.SmartMCT.Client.Business
             }
 
             DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(currentInstructionSetNo));
-            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
             // Status 1 makes the following ticks keep reading input values.
             MainWinParameter.Status_Receive = 1;
         }
 
         private void Temper_Tick(object sender, EventArgs e)
         {
-            if (!SerialPortUntility.IsOpen)
+            if (!SerialPortUtility.IsOpen)
             {
                 return;
             }
@@ -206,7 +206,7 @@ namespace ValneRia.SmartMCT.Client.Business
                 case FunctionViews.OutputCalibration:
                     LogFacade.Debug($"CmdDvAvIndex: {MainWinParameter.SelectedFunctionView}", true);
                     DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(MainWinParameter.InstructionSetNo));
-                    SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                    SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                     break;
                 case FunctionViews.OtherSetting:
                     // CmdShuChuIndex values other than 5, 6, 7 and 30 send nothing, but
@@ -215,19 +215,19 @@ namespace ValneRia.SmartMCT.Client.Business
                     {
                         case 5:
                             DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No28_ResetFactorySettings));
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                         case 6:
                             DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No29_SaveFactorySettings));
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                         case 7:
                             DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No32));
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                         case 30:
                             DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No88));
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                     }
                     break;
@@ -235,12 +235,12 @@ namespace ValneRia.SmartMCT.Client.Business
                     switch (MainWinParameter.CmdShuChuIndex)
                     {
                         case 1:
-                            DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(InstructionSetNo.No30_ColdCalibrationExternalReadTemperture));
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(InstructionSetNo.No30_ColdCalibrationExternalReadTemperature));
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                         case 2:
                             DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No31_ColdCalibrateEnvironmentTemperature));
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                     }
 
@@ -249,25 +249,25 @@ namespace ValneRia.SmartMCT.Client.Business
                     if (MainWinParameter.InstructionSetNo == InstructionSetNo.No404_ColdCalibrationExternalWriteMigrateConfirm)
                     {
                         DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No404_ColdCalibrationExternalWriteMigrateConfirm));
-                        SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                        SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                     }
                     else if (MainWinParameter.InstructionSetNo == InstructionSetNo.No401_ColdCalibrationExternalWriteChannel)
                     {
                         DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No401_ColdCalibrationExternalWriteChannel));
-                        SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                        SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                     }
                     break;
                 // Any view not listed sends the output-calibration recover command.
                 default:
-                    DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No50_OutputCalidationRecover));
-                    SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                    DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No50_OutputCalibrationRecover));
+                    SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                     break;
             }
         }
 
         private void Timer_Canshu_Tick2(object sender, EventArgs e)
         {
-            if (!SerialPortUntility.IsOpen)
+            if (!SerialPortUtility.IsOpen)
             {
                 return;
             }
@@ -286,42 +286,42 @@ namespace ValneRia.SmartMCT.Client.Business
 
                     DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(InstructionSetNo.No101_ReadOtherSettings));
                     MainWinParameter.InstructionSetNo = InstructionSetNo.No101_ReadOtherSettings;
-                    SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                    SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                     break;
                 case FunctionViews.ParameterSetting:
                     DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(MainWinParameter.InstructionSetNo));
-                    SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                    SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                     break;
                 // Only the listed relay instructions are sent. The instruction number is kept
                 // unchanged, so the same command repeats on every tick until InstructionSetNo is
                 // changed.
-                case FunctionViews.RelayAarm:
+                case FunctionViews.RelayAlarm:
                     switch (MainWinParameter.InstructionSetNo)
                     {
                         case InstructionSetNo.No13:
                             DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No13));
                             MainWinParameter.InstructionSetNo = InstructionSetNo.No13;
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                         case InstructionSetNo.No46:
                             DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(InstructionSetNo.No46));
                             MainWinParameter.InstructionSetNo = InstructionSetNo.No46;
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                         case InstructionSetNo.No47:
                             DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(InstructionSetNo.No47));
                             MainWinParameter.InstructionSetNo = InstructionSetNo.No47;
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                         case InstructionSetNo.No48:
                             DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(InstructionSetNo.No48));
                             MainWinParameter.InstructionSetNo = InstructionSetNo.No48;
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                         case InstructionSetNo.No49:
                             DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(InstructionSetNo.No49));
                             MainWinParameter.InstructionSetNo = InstructionSetNo.No49;
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                         default:
                             break;
@@ -335,22 +335,22 @@ namespace ValneRia.SmartMCT.Client.Business
                         case InstructionSetNo.No11_OverrangeWrite0x15:
                             DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No11_OverrangeWrite0x15));
                             MainWinParameter.InstructionSetNo = InstructionSetNo.No11_OverrangeWrite0x15;
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                         case InstructionSetNo.No12_OverrangeWrite0x16:
                             DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No12_OverrangeWrite0x16));
                             MainWinParameter.InstructionSetNo = InstructionSetNo.No12_OverrangeWrite0x16;
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                         case InstructionSetNo.No42_OverrangeRead0x15:
                             DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(InstructionSetNo.No42_OverrangeRead0x15));
                             MainWinParameter.InstructionSetNo = InstructionSetNo.No42_OverrangeRead0x15;
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                         case InstructionSetNo.No43_OverrangeRead0x16:
                             DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(InstructionSetNo.No43_OverrangeRead0x16));
                             MainWinParameter.InstructionSetNo = InstructionSetNo.No43_OverrangeRead0x16;
-                            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                             break;
                         default:
                             break;
@@ -372,7 +372,7 @@ namespace ValneRia.SmartMCT.Client.Business
 
             // Sending is gated on bXiaoZhunShuRu, which Timer2_Tick sets once 0.5 s have passed
             // since StartTime.
-            if (!MainWinParameter.bXiaoZhunShuRu || !SerialPortUntility.IsOpen)
+            if (!MainWinParameter.bXiaoZhunShuRu || !SerialPortUtility.IsOpen)
             {
                 return;
             }
@@ -394,7 +394,7 @@ namespace ValneRia.SmartMCT.Client.Business
                 case InputCalibrationCmdType.ReadChannelInputSignalMode:
                     MainWinParameter.ConnectedAction[FunctionViews.InputCalibration]();
                     DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(InstructionSetNo.No55_ReadMeterBasicSettings));
-                    SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                    SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                     MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.ReadChannelInputSignalMode;
                     break;
                 case InputCalibrationCmdType.ReadInputValue:
@@ -408,7 +408,7 @@ namespace ValneRia.SmartMCT.Client.Business
                             DataTransferHelper.SetbyteSendArr(0, 1, GetInstructionDataArea(InstructionSetNo.No16_InputCalibrationChannel2ReadValue));
                             break;
                     }
-                    SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                    SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                     MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.ReadInputValue;
                     break;
                 case InputCalibrationCmdType.WriteChannelRecoverAfterConfirm:
@@ -421,7 +421,7 @@ namespace ValneRia.SmartMCT.Client.Business
                             DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No44_InputCalibrationChannel2RecoverAfterConfirmation));
                             break;
                     }
-                    SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                    SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                     MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.WriteChannelRecoverAfterConfirm;
                     break;
                 case InputCalibrationCmdType.WriteConfirmCalibration:
@@ -442,7 +442,7 @@ namespace ValneRia.SmartMCT.Client.Business
                             DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No17_WriteChannel2Confirm));
                             break;
                     }
-                    SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                    SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                     MainWinParameter.InputCalibrationCmdType = InputCalibrationCmdType.WriteConfirmCalibration;
                     MainWinParameter.isWriteCali = false;
                     break;
@@ -459,7 +459,7 @@ namespace ValneRia.SmartMCT.Client.Business
                             DataTransferHelper.SetbyteSendArr(0, 8, GetInstructionDataArea(InstructionSetNo.No15));
                             break;
                     }
-                    SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+                    SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
                     break;
                 default:
                     break;

@@ -54,7 +54,7 @@ namespace ValneRia.SmartMCT.Client.Business
             {
                 case InstructionSetNo.No3_InputCalibrationChannel1ReadValue:
                 case InstructionSetNo.No16_InputCalibrationChannel2ReadValue:
-                case InstructionSetNo.No30_ColdCalibrationExternalReadTemperture:
+                case InstructionSetNo.No30_ColdCalibrationExternalReadTemperature:
                 case InstructionSetNo.No42_OverrangeRead0x15:
                 case InstructionSetNo.No43_OverrangeRead0x16:
                 case InstructionSetNo.No46:
@@ -202,14 +202,14 @@ namespace ValneRia.SmartMCT.Client.Business
         /// <summary>
         /// 通讯设置（0x11）：bit0-2 波特率索引，bit3-4 校验位，bit5 停止位（0：1位，1：2位）。
         /// </summary>
-        public static byte CommunicationSetting(BandRates bandRate, OddEvenValidationPlace parity, int stopBitsIndex)
+        public static byte CommunicationSetting(BaudRates bandRate, OddEvenValidationPlace parity, int stopBitsIndex)
         {
             return (byte)(((int)bandRate & 0x07) | (int)parity | ((stopBitsIndex & 0x01) << 5));
         }
 
-        public static void ReadCommunicationSetting(byte value, out BandRates bandRate, out OddEvenValidationPlace parity, out int stopBitsIndex)
+        public static void ReadCommunicationSetting(byte value, out BaudRates bandRate, out OddEvenValidationPlace parity, out int stopBitsIndex)
         {
-            bandRate = (BandRates)(value & 0x07);
+            bandRate = (BaudRates)(value & 0x07);
             parity = (OddEvenValidationPlace)(value & ((int)OddEvenValidationPlace.Odd | (int)OddEvenValidationPlace.Even));
             stopBitsIndex = (value >> 5) & 0x01;
         }

@@ -205,13 +205,13 @@ namespace ValneRia.SmartMCT.Client.Common
             string returnStr = "";
             switch (measureUnit)
             {
-                case MeasureUnit.MilloAmpaere:
+                case MeasureUnit.MilliAmpere:
                 case MeasureUnit.Volt:
                     returnStr = "0.000";
                     break;
                 case MeasureUnit.Ohm:
                 case MeasureUnit.KiloOhm:
-                case MeasureUnit.MilloVolt:
+                case MeasureUnit.MilliVolt:
                 case MeasureUnit.PercentSign:
                     returnStr = "0.00";
                     break;
@@ -284,7 +284,7 @@ namespace ValneRia.SmartMCT.Client.Common
                         break;
 
                     case MeasureUnit.Ohm:
-                    case MeasureUnit.MilloVolt:
+                    case MeasureUnit.MilliVolt:
                         string temp2 = "";
                         temp2 = sign + StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(first), 2) +
                             StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[1]), 2) +
@@ -294,7 +294,7 @@ namespace ValneRia.SmartMCT.Client.Common
                         returnStr = StringUtil.Format(temp2, "0.00");
                         break;
                     case MeasureUnit.KiloOhm:
-                    case MeasureUnit.MilloAmpaere:
+                    case MeasureUnit.MilliAmpere:
                     case MeasureUnit.Volt:
                         string temp3 = "";
                         // Here the point sits inside the second byte as AAB.BCC. For example,
@@ -592,7 +592,7 @@ public enum InstructionSetNo
     /// 迁移指令
     /// </summary>
     No13 = 13,
-    No14_InstructionMegerIntoNo13 = 14,
+    No14_InstructionMergeIntoNo13 = 14,
     No15 = 15,
     /// <summary>
     /// 输入校正通道2读值
@@ -644,7 +644,7 @@ public enum InstructionSetNo
     No27_FullCalibrationChannel2ConfirmNext = 27,
     No28_ResetFactorySettings = 28,
     No29_SaveFactorySettings = 29,
-    No30_ColdCalibrationExternalReadTemperture = 30,
+    No30_ColdCalibrationExternalReadTemperature = 30,
     No31_ColdCalibrateEnvironmentTemperature = 31,
     No32 = 32,
     No33 = 33,
@@ -663,7 +663,7 @@ public enum InstructionSetNo
     No47 = 47,
     No48 = 48,
     No49 = 49,
-    No50_OutputCalidationRecover = 50,
+    No50_OutputCalibrationRecover = 50,
     No51 = 51,
     No52 = 52,
     No53 = 53,

@@ -7,7 +7,7 @@ namespace ValneRia.SmartMCT.Client.Constants
     /// <summary>
     /// 波特率枚举
     /// </summary>
-    public enum BandRates
+    public enum BaudRates
     {
         /// <summary>
         /// 2400
@@ -118,7 +118,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         /// 继电器
         /// </summary>
         [Description("继电器报警")]
-        RelayAarm = 6,
+        RelayAlarm = 6,
         /// <summary>
         /// 过量程输出
         /// </summary>
@@ -320,7 +320,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         /// <summary>
         /// mA
         /// </summary>
-        [Description("mA")] MilloAmpaere = 4,
+        [Description("mA")] MilliAmpere = 4,
 
         /// <summary>
         /// V
@@ -330,7 +330,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         /// <summary>
         /// mV
         /// </summary>
-        [Description("mV")] MilloVolt = 6,
+        [Description("mV")] MilliVolt = 6,
 
         /// <summary>
         /// Hz
@@ -390,7 +390,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         /// 通道一输入20mv
         /// </summary>
         [Description("20mV输入0x0A")]
-        [MeasureUnit(MeasureUnit.MilloVolt)]
+        [MeasureUnit(MeasureUnit.MilliVolt)]
         Channel1_Input20mV0x0A = 0x0A,
 
         /// <summary>
@@ -409,7 +409,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         /// 通道一输入20mA
         /// </summary>
         [Description("20mA输入0x0C")]
-        [MeasureUnit(MeasureUnit.MilloAmpaere)]
+        [MeasureUnit(MeasureUnit.MilliAmpere)]
         Channel1_Input20mA0x0C = 0x0C,
 
         /// <summary>
@@ -435,7 +435,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         /// 输出校准值-确认校准
         /// </summary>
         [Description("输出校准值-确认校准 0x10")]
-        OutputCalidationConfirm0x10 = 0x10,
+        OutputCalibrationConfirm0x10 = 0x10,
 
         /// <summary>
         /// 报警回差
@@ -465,7 +465,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         /// 输出校准类型
         /// </summary>
         [Description("输出校准类型设置 0x14")]
-        OutputCalidationType0x14 = 0x14,
+        OutputCalibrationType0x14 = 0x14,
 
         /// <summary>
         /// Selects how the output behaves when the input line is broken. The member has no summary,
@@ -475,11 +475,10 @@ namespace ValneRia.SmartMCT.Client.Constants
         InputInterruptedOutputType0x15 = 0x15,
 
         /// <summary>
-        /// The Description reads as the alarm output value, not a break-output mode. Any list built
-        /// from Description shows that text, whatever the member name suggests.
+        /// 报警输出值
         /// </summary>
         [Description("报警输出值0x16")]
-        InputInterruptedOutputType0x16 = 0x16,
+        InputInterruptedOutputValue0x16 = 0x16,
 
         /// <summary>
         /// Command code for saving the current settings as the factory settings. Its value sits
@@ -569,14 +568,14 @@ namespace ValneRia.SmartMCT.Client.Constants
         /// 通道二输入20mv
         /// </summary>
         [Description("20mV输入0x8A")]
-        [MeasureUnit(MeasureUnit.MilloVolt)]
+        [MeasureUnit(MeasureUnit.MilliVolt)]
         Channel2_Input20mV0x8A = 0x8A,
 
         /// <summary>
         /// 通道二输入20mA
         /// </summary>
         [Description("20mA输入0x8C")]
-        [MeasureUnit(MeasureUnit.MilloAmpaere)]
+        [MeasureUnit(MeasureUnit.MilliAmpere)]
         Channel2_Input20mA0x8C = 0x8C,
 
         /// <summary>
@@ -760,7 +759,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         ///  0-10mA
         /// </summary>
         [MeterType(MeterType.SignalIsolator, TemperatureType.UnKnown)]
-        [MeasureUnit(MeasureUnit.MilloAmpaere)]
+        [MeasureUnit(MeasureUnit.MilliAmpere)]
         [InputCalibrationMode(InputCalibrationMode.Input20mA)]
         [Description("0-10mA")]
         Input0x0E_0_10mA = 0x0E,
@@ -769,7 +768,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         ///  4-20MA
         /// </summary>
         [MeterType(MeterType.SignalIsolator, TemperatureType.UnKnown)]
-        [MeasureUnit(MeasureUnit.MilloAmpaere)]
+        [MeasureUnit(MeasureUnit.MilliAmpere)]
         [InputCalibrationMode(InputCalibrationMode.Input20mA)]
         [Description("4-20mA")]
         Input0x0F_4_20mA = 0x0F,
@@ -796,7 +795,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         ///  0-20mA
         /// </summary>
         [MeterType(MeterType.SignalIsolator, TemperatureType.UnKnown)]
-        [MeasureUnit(MeasureUnit.MilloAmpaere)]
+        [MeasureUnit(MeasureUnit.MilliAmpere)]
         [InputCalibrationMode(InputCalibrationMode.Input20mA)]
         [Description("0-20mA")]
         Input0x12_0_20mA = 0x12,
@@ -805,7 +804,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         ///  0-20mV
         /// </summary>
         [MeterType(MeterType.MillivoltResistanceTransmitter, TemperatureType.UnKnown)]
-        [MeasureUnit(MeasureUnit.MilloVolt)]
+        [MeasureUnit(MeasureUnit.MilliVolt)]
         [InputCalibrationMode(InputCalibrationMode.Input20mV)]
         [Description("0-20mV")]
         Input0x13_0_20mV = 0x13,
@@ -814,7 +813,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         ///  0-70mV
         /// </summary>
         [MeterType(MeterType.MillivoltResistanceTransmitter, TemperatureType.UnKnown)]
-        [MeasureUnit(MeasureUnit.MilloVolt)]
+        [MeasureUnit(MeasureUnit.MilliVolt)]
         [InputCalibrationMode(InputCalibrationMode.Input70mV)]
         [Description("0-70mV")]
         Input0x14_0_70mV = 0x14,
@@ -823,7 +822,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         ///  0-100mV
         /// </summary>
         [MeterType(MeterType.MillivoltResistanceTransmitter, TemperatureType.UnKnown)]
-        [MeasureUnit(MeasureUnit.MilloVolt)]
+        [MeasureUnit(MeasureUnit.MilliVolt)]
         [InputCalibrationMode(InputCalibrationMode.Input100mV)]
         [Description("0-100mV")]
         Input0x15_0_100mV = 0x15,
@@ -894,7 +893,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         ///  -10mA-10mA
         /// </summary>
         [MeterType(MeterType.SignalIsolator, TemperatureType.UnKnown)]
-        [MeasureUnit(MeasureUnit.MilloAmpaere)]
+        [MeasureUnit(MeasureUnit.MilliAmpere)]
         [InputCalibrationMode(InputCalibrationMode.Input20mA)]
         [Description("-10mA-10mA")]
         Input0x1D_10mA_10mA = 0x1D,
@@ -903,7 +902,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         ///  -20mA-20mA
         /// </summary>
         [MeterType(MeterType.SignalIsolator, TemperatureType.UnKnown)]
-        [MeasureUnit(MeasureUnit.MilloAmpaere)]
+        [MeasureUnit(MeasureUnit.MilliAmpere)]
         [InputCalibrationMode(InputCalibrationMode.Input20mA)]
         [Description("-20mA-20mA")]
         Input0x1E_20mA_20mA = 0x1E,
@@ -980,14 +979,14 @@ namespace ValneRia.SmartMCT.Client.Constants
         /// <summary>
         ///  0-10mA
         /// </summary>
-        [MeasureUnit(MeasureUnit.MilloAmpaere)]
+        [MeasureUnit(MeasureUnit.MilliAmpere)]
         [Description("0-10mA")]
         Output0x01_0_10mA = 0x01,
 
         /// <summary>
         ///  4-20mA
         /// </summary>
-        [MeasureUnit(MeasureUnit.MilloAmpaere)]
+        [MeasureUnit(MeasureUnit.MilliAmpere)]
         [Description("4-20mA")]
         Output0x02_4_20mA = 0x02,
 
@@ -996,7 +995,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         /// OutputTypeValues but matches no named field, so any lookup of its Description or
         /// MeasureUnit attribute finds nothing.
         /// </summary>
-        [MeasureUnit(MeasureUnit.MilloAmpaere)]
+        [MeasureUnit(MeasureUnit.MilliAmpere)]
         [Description("0-20mA")]
         Output0x05_0_20mA = 0x05,
 

@@ -10,7 +10,7 @@ namespace ValneRia.SmartMCT.Client.Models
     /// </summary>
     public static class MainWinParameter
     {
-        public static bool ColdEndTempertureDefaulted { get; set; } = false;
+        public static bool ColdEndTemperatureDefaulted { get; set; } = false;
         /// <summary>
         /// 大师密码输入通道当前操作的指令套编号 InstructionSetNoEnum
         /// 默认第1套，这样正常流程操作时指令套不需要重置
@@ -26,7 +26,7 @@ namespace ValneRia.SmartMCT.Client.Models
         public static bool IsAdvancedPermission { get; set; } = false;
         public static bool OutputIsAdvancedPermission { get; set; } = false;
         public static bool ColdIsAdvancedPermission { get; set; } = false;
-        public static string ColdEndTemperture { get; set; }
+        public static string ColdEndTemperature { get; set; }
         public static SingleOrDualChannel OtherSettingSelectedChannel { get; set; }
         public static bool IsInputCalibrateAlreadyReadInputTypes = false;
         /// <summary>

@@ -41,7 +41,7 @@ namespace ValneRia.SmartMCT.Client.View
             var format = MainWinParameter.Channel[0].InputTypebyte.GetValueFormat();
             switch (instructionSetNo)
             {
-                case InstructionSetNo.No30_ColdCalibrationExternalReadTemperture:
+                case InstructionSetNo.No30_ColdCalibrationExternalReadTemperature:
                     return InstructionDataArea.Read(InstructionControlbytes.EnvironmentTemp0x0B);
                 case InstructionSetNo.No31_ColdCalibrateEnvironmentTemperature:
                     var text = TabTemperatureExternal.IsSelected ? tbCalibrationResult.Text : txtWD1.Text;
@@ -63,7 +63,7 @@ namespace ValneRia.SmartMCT.Client.View
         {
             switch (instructionSetNo)
             {
-                case InstructionSetNo.No30_ColdCalibrationExternalReadTemperture:
+                case InstructionSetNo.No30_ColdCalibrationExternalReadTemperature:
                     var value = InstructionDataArea.Value(reply, InstructionControlbytes.EnvironmentTemp0x0B);
                     if (value?.Length != 3)
                     {
@@ -73,7 +73,7 @@ namespace ValneRia.SmartMCT.Client.View
                     var temperature = DataTransferHelper.OneDecePointCeL(MeasureUnit.DegreesCelsius, value, cmbDecimalSelect.SelectedIndex, ref unit);
                     txtWD0.Text = temperature;
                     tbEnvTemp.Text = temperature;
-                    MainWinParameter.ColdEndTemperture = temperature;
+                    MainWinParameter.ColdEndTemperature = temperature;
                     break;
                 case InstructionSetNo.No31_ColdCalibrateEnvironmentTemperature:
                 case InstructionSetNo.No401_ColdCalibrationExternalWriteChannel:
@@ -216,18 +216,18 @@ namespace ValneRia.SmartMCT.Client.View
             //判断输入小数点(选择小数点分隔符)  .  
             var pointChar = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 
-            bool isnagetiveInput = false;
+            bool isNegativeInput = false;
             // A minus is accepted only into an empty box or at the caret start when no minus
             // exists yet, so "-1.2" passes but "1-2" or "--1" does not.
             if (e.Text == "-")
             {
-                isnagetiveInput = ((string.IsNullOrEmpty(((TextBox)sender).Text) ||
+                isNegativeInput = ((string.IsNullOrEmpty(((TextBox)sender).Text) ||
                (((TextBox)sender).SelectionStart == 0 && !((TextBox)sender).Text.Contains("-"))));
             }
 
             // Each typed composition is matched as a single character: a digit, the culture's
             // decimal separator, or an allowed minus.
-            string pattern = !isnagetiveInput ? "^[0-9" + System.Text.RegularExpressions.Regex.Escape(pointChar) + "]$" : "^[-0-9" + System.Text.RegularExpressions.Regex.Escape(pointChar) + "]$";
+            string pattern = !isNegativeInput ? "^[0-9" + System.Text.RegularExpressions.Regex.Escape(pointChar) + "]$" : "^[-0-9" + System.Text.RegularExpressions.Regex.Escape(pointChar) + "]$";
             if (!System.Text.RegularExpressions.Regex.IsMatch(e.Text, pattern))
             {
                 e.Handled = true;

@@ -489,7 +489,7 @@ namespace ValneRia.SmartMCT.Client.View
 			switch (measureUnit)
 			{
 				case MeasureUnit.DegreesCelsius:    // 温度 输入状态 热电偶
-				case MeasureUnit.MilloAmpaere:  // 毫安 输入状态 2  4-20mA
+				case MeasureUnit.MilliAmpere:  // 毫安 输入状态 2  4-20mA
 					cmdShuRuXZ0.IsEnabled = true;
 
 					cmdShuRuXT0.IsEnabled = CurrentMeter.SingleOrDualChannel == SingleOrDualChannel.Dual;
@@ -510,7 +510,7 @@ namespace ValneRia.SmartMCT.Client.View
 					cmdShuRuXT6.IsEnabled = CurrentMeter.SingleOrDualChannel == SingleOrDualChannel.Dual;
 					break;
 
-				case MeasureUnit.MilloVolt: // 毫伏 热电偶	
+				case MeasureUnit.MilliVolt: // 毫伏 热电偶	
 					cmdShuRuXZ1.IsEnabled = true;
 					cmdShuRuXZ2.IsEnabled = true;
 					cmdShuRuXZ3.IsEnabled = true;

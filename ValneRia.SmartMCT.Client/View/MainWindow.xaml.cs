@@ -29,7 +29,7 @@ namespace ValneRia.SmartMCT.Client.View
         private readonly InputCalibrate inputCalibrate = new InputCalibrate();
         private readonly OutputCalibrate outputCalibrate = new OutputCalibrate();
         private readonly ColdCalibrate coldCalibrate = new ColdCalibrate();
-        private readonly RelayAarm relayAarm = new RelayAarm();
+        private readonly RelayAlarm relayAlarm = new RelayAlarm();
         private readonly OverrangeOutput overrangeOutput = new OverrangeOutput();
         private readonly OtherSet otherSet = new OtherSet();
         private readonly Load load = new Load();
@@ -55,7 +55,7 @@ namespace ValneRia.SmartMCT.Client.View
             inputCalibrate.MainWindow = this;
             outputCalibrate.MainWindow = this;
             coldCalibrate.MainWindow = this;
-            relayAarm.MainWindow = this;
+            relayAlarm.MainWindow = this;
             overrangeOutput.MainWindow = this;
             otherSet.MainWindow = this;
 
@@ -66,7 +66,7 @@ namespace ValneRia.SmartMCT.Client.View
                 { FunctionViews.InputCalibration, inputCalibrate },
                 { FunctionViews.OutputCalibration, outputCalibrate },
                 { FunctionViews.ColdCalibration, coldCalibrate },
-                { FunctionViews.RelayAarm, relayAarm },
+                { FunctionViews.RelayAlarm, relayAlarm },
                 { FunctionViews.OverrangeOutput, overrangeOutput },
                 { FunctionViews.OtherSetting, otherSet },
             };
@@ -86,7 +86,7 @@ namespace ValneRia.SmartMCT.Client.View
                 });
             }
 
-            SerialPortUntility.Initialize(SerialPortReceived, SerialPortError);
+            SerialPortUtility.Initialize(SerialPortReceived, SerialPortError);
             MyTimer.Init(GetInstructionDataArea);
 
             RefreshPortNames();
@@ -105,7 +105,7 @@ namespace ValneRia.SmartMCT.Client.View
         private void RefreshPortNames()
         {
             var selected = cmbPorts.SelectedItem;
-            cmbPorts.ItemsSource = SerialPortUntility.GetPortNames();
+            cmbPorts.ItemsSource = SerialPortUtility.GetPortNames();
             cmbPorts.SelectedItem = selected;
             if (cmbPorts.SelectedIndex < 0 && cmbPorts.Items.Count > 0)
             {
@@ -115,7 +115,7 @@ namespace ValneRia.SmartMCT.Client.View
 
         private void CmbPorts_DropDownOpened(object sender, EventArgs e)
         {
-            if (!SerialPortUntility.IsOpen)
+            if (!SerialPortUtility.IsOpen)
             {
                 RefreshPortNames();
             }
@@ -132,7 +132,7 @@ namespace ValneRia.SmartMCT.Client.View
             lstViews.SelectedValue = FunctionViews.AutoReadView;
             try
             {
-                SerialPortUntility.Open(portName);
+                SerialPortUtility.Open(portName);
             }
             catch (Exception ex)
             {
@@ -171,7 +171,7 @@ namespace ValneRia.SmartMCT.Client.View
                 outputCalibrate.LeaveOutputCalibrationRecover();
             }
             MyTimer.StopAll();
-            SerialPortUntility.ClosePort();
+            SerialPortUtility.ClosePort();
             autoReadInfo.ClearData();
             btnOpenPort.IsEnabled = true;
             cmbPorts.IsEnabled = true;
@@ -316,7 +316,7 @@ namespace ValneRia.SmartMCT.Client.View
         /// </summary>
         private void StartViewTimers(FunctionViews functionView)
         {
-            if (!SerialPortUntility.IsOpen)
+            if (!SerialPortUtility.IsOpen)
             {
                 return;
             }
@@ -327,7 +327,7 @@ namespace ValneRia.SmartMCT.Client.View
                     MainWinParameter.Status_Receive = 0;
                     MyTimer.Start(MyTimerEnum.AutoRead);
                     break;
-                case FunctionViews.RelayAarm:
+                case FunctionViews.RelayAlarm:
                     MainWinParameter.InstructionSetNo = InstructionSetNo.No46;
                     MyTimer.Start(MyTimerEnum.Timer_Canshu);
                     break;

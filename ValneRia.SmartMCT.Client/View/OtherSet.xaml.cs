@@ -93,7 +93,7 @@ namespace ValneRia.SmartMCT.Client.View
                     return InstructionDataArea.Join(
                         InstructionDataArea.Write(InstructionControlbytes.MeterAddress0x01, DataTransferHelper.SetTwoByteArr2013(txtAddress.Text.Trim())),
                         InstructionDataArea.Write(InstructionControlbytes.CommunicationSetting0x11, InstructionDataArea.CommunicationSetting(
-                            (BandRates)(cboPort.SelectedValue ?? BandRates.Rate9600), (OddEvenValidationPlace)(cboXiao.SelectedValue ?? OddEvenValidationPlace.None), cboTing.SelectedIndex)));
+                            (BaudRates)(cboPort.SelectedValue ?? BaudRates.Rate9600), (OddEvenValidationPlace)(cboXiao.SelectedValue ?? OddEvenValidationPlace.None), cboTing.SelectedIndex)));
                 default:
                     return null;
             }
@@ -116,7 +116,7 @@ namespace ValneRia.SmartMCT.Client.View
                     var communication = InstructionDataArea.Value(reply, InstructionControlbytes.CommunicationSetting0x11);
                     if (communication?.Length == 1)
                     {
-                        InstructionDataArea.ReadCommunicationSetting(communication[0], out BandRates bandRate, out OddEvenValidationPlace parity, out int stopBitsIndex);
+                        InstructionDataArea.ReadCommunicationSetting(communication[0], out BaudRates bandRate, out OddEvenValidationPlace parity, out int stopBitsIndex);
                         cboPort.SelectedValue = bandRate;
                         cboXiao.SelectedValue = parity;
                         cboTing.SelectedIndex = stopBitsIndex;

@@ -54,13 +54,13 @@ namespace ValneRia.SmartMCT.Client.View
         /// </summary>
         public void LeaveOutputCalibrationRecover()
         {
-            if (!SerialPortUntility.IsOpen || MainWindow == null)
+            if (!SerialPortUtility.IsOpen || MainWindow == null)
             {
                 return;
             }
             MyTimer.Stop(MyTimerEnum.OutputSetup);
-            DataTransferHelper.SetbyteSendArr(0, 8, MainWindow.GetInstructionDataArea(InstructionSetNo.No50_OutputCalidationRecover));
-            SerialPortUntility.SetSendBytes = ParamReference.byteSendArr;
+            DataTransferHelper.SetbyteSendArr(0, 8, MainWindow.GetInstructionDataArea(InstructionSetNo.No50_OutputCalibrationRecover));
+            SerialPortUtility.SetSendBytes = ParamReference.byteSendArr;
         }
 
         /// <summary>
@@ -72,13 +72,13 @@ namespace ValneRia.SmartMCT.Client.View
             switch (instructionSetNo)
             {
                 case InstructionSetNo.No18_ZeroCalibrationChannel1:
-                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalidationType0x14, InstructionDataArea.OutputCalibrationType(Channel.Channel1, false));
+                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalibrationType0x14, InstructionDataArea.OutputCalibrationType(Channel.Channel1, false));
                 case InstructionSetNo.No20_FullCalibrationChannel1:
-                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalidationType0x14, InstructionDataArea.OutputCalibrationType(Channel.Channel1, true));
+                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalibrationType0x14, InstructionDataArea.OutputCalibrationType(Channel.Channel1, true));
                 case InstructionSetNo.No23_ZeroCalibrationChannel2:
-                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalidationType0x14, InstructionDataArea.OutputCalibrationType(Channel.Channel2, false));
+                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalibrationType0x14, InstructionDataArea.OutputCalibrationType(Channel.Channel2, false));
                 case InstructionSetNo.No25_FullCalibrationChannel2:
-                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalidationType0x14, InstructionDataArea.OutputCalibrationType(Channel.Channel2, true));
+                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalibrationType0x14, InstructionDataArea.OutputCalibrationType(Channel.Channel2, true));
                 case InstructionSetNo.No19_ZeroCalibrationChannel1Confirm:
                     return ConfirmDataArea(0, txtZeroCalibrationChannel1.Text);
                 case InstructionSetNo.No21_FullCalibrationChannel1Confirm:
@@ -87,8 +87,8 @@ namespace ValneRia.SmartMCT.Client.View
                     return ConfirmDataArea(1, txtZeroCalibrationChannel2.Text);
                 case InstructionSetNo.No26_FullCalibrationChannel2Confirm:
                     return ConfirmDataArea(1, txtFullCalibrationChannel2.Text);
-                case InstructionSetNo.No50_OutputCalidationRecover:
-                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalidationType0x14, InstructionDataArea.Recover);
+                case InstructionSetNo.No50_OutputCalibrationRecover:
+                    return InstructionDataArea.Write(InstructionControlbytes.OutputCalibrationType0x14, InstructionDataArea.Recover);
                 default:
                     return null;
             }
@@ -97,13 +97,13 @@ namespace ValneRia.SmartMCT.Client.View
         private static byte[] ConfirmDataArea(int channelIndex, string text)
         {
             var format = MainWinParameter.Channel[channelIndex].OutputMeasureUnit.GetValueFormat();
-            return InstructionDataArea.Write(InstructionControlbytes.OutputCalidationConfirm0x10, ValueConverter.TextValueToRegister2(format, text));
+            return InstructionDataArea.Write(InstructionControlbytes.OutputCalibrationConfirm0x10, ValueConverter.TextValueToRegister2(format, text));
         }
 
         public override void InstructionReplied(InstructionSetNo instructionSetNo, DataArea reply)
         {
             if (instructionSetNo >= InstructionSetNo.No18_ZeroCalibrationChannel1 && instructionSetNo <= InstructionSetNo.No26_FullCalibrationChannel2Confirm
-                || instructionSetNo == InstructionSetNo.No50_OutputCalidationRecover)
+                || instructionSetNo == InstructionSetNo.No50_OutputCalibrationRecover)
             {
                 ShowMessage(InstructionDataArea.WriteResultMessage(reply));
             }
@@ -229,16 +229,16 @@ namespace ValneRia.SmartMCT.Client.View
             if (!(sender is TextBox textBox))
                 return;
             var decimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-            bool containsNagetiveChar = false;
+            bool containsNegativeChar = false;
             if (e.Text == "-")
             {
                 // A minus sign is allowed only when the box is empty, or when the caret is at the
                 // start and the text has no minus yet.
-                containsNagetiveChar = string.IsNullOrEmpty(textBox.Text) || (textBox.SelectionStart == 0 && !textBox.Text.Contains("-"));
+                containsNegativeChar = string.IsNullOrEmpty(textBox.Text) || (textBox.SelectionStart == 0 && !textBox.Text.Contains("-"));
             }
             // The decimal separator comes from the current culture. It is escaped because it can
             // be a regex special character such as '.'.
-            string regex = !containsNagetiveChar ? $@"^[0-9{Regex.Escape(decimalSeparator)}]$" : $@"^[-0-9{Regex.Escape(decimalSeparator)}]$";
+            string regex = !containsNegativeChar ? $@"^[0-9{Regex.Escape(decimalSeparator)}]$" : $@"^[-0-9{Regex.Escape(decimalSeparator)}]$";
 
             if (!Regex.IsMatch(e.Text, regex))
             {

@@ -46,12 +46,12 @@ namespace ValneRia.SmartMCT.Client.View
                 case InstructionSetNo.No42_OverrangeRead0x15:
                     return InstructionDataArea.Read(InstructionControlbytes.InputInterruptedOutputType0x15);
                 case InstructionSetNo.No43_OverrangeRead0x16:
-                    return InstructionDataArea.Read(InstructionControlbytes.InputInterruptedOutputType0x16);
+                    return InstructionDataArea.Read(InstructionControlbytes.InputInterruptedOutputValue0x16);
                 case InstructionSetNo.No11_OverrangeWrite0x15:
                     var mode = (byte)Math.Max(0, Array.FindIndex(ModeRadioButtons, radioButton => radioButton.IsChecked == true));
                     return InstructionDataArea.Write(InstructionControlbytes.InputInterruptedOutputType0x15, mode);
                 case InstructionSetNo.No12_OverrangeWrite0x16:
-                    return InstructionDataArea.Write(InstructionControlbytes.InputInterruptedOutputType0x16, InstructionDataArea.OverrangeValueRegister(txtOverrangeOutputValue.Text));
+                    return InstructionDataArea.Write(InstructionControlbytes.InputInterruptedOutputValue0x16, InstructionDataArea.OverrangeValueRegister(txtOverrangeOutputValue.Text));
                 default:
                     return null;
             }
@@ -77,7 +77,7 @@ namespace ValneRia.SmartMCT.Client.View
                     MainWinParameter.InstructionSetNo = InstructionSetNo.No43_OverrangeRead0x16;
                     break;
                 case InstructionSetNo.No43_OverrangeRead0x16:
-                    var value = InstructionDataArea.Value(reply, InstructionControlbytes.InputInterruptedOutputType0x16);
+                    var value = InstructionDataArea.Value(reply, InstructionControlbytes.InputInterruptedOutputValue0x16);
                     if (value?.Length != 3)
                     {
                         return;

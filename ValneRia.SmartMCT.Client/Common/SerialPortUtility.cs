@@ -11,7 +11,7 @@ namespace ValneRia.SmartMCT.Client.Common
     /// <summary>
     /// 串口工具
     /// </summary>
-    public static class SerialPortUntility
+    public static class SerialPortUtility
     {
         private static bool isReceiving = false;
         private static readonly object _portLock = new object();

@@ -12,14 +12,14 @@ using System.Windows.Input;
 namespace ValneRia.SmartMCT.Client.View
 {
     /// <summary>
-    /// RelayAarm.xaml 的交互逻辑
+    /// RelayAlarm.xaml 的交互逻辑
     /// </summary>
-    public partial class RelayAarm : MeterViewBase
+    public partial class RelayAlarm : MeterViewBase
     {
 
         public MainWindow MainWindow;
 
-        public RelayAarm()
+        public RelayAlarm()
         {
             InitializeComponent();
             // 报警回差可选 0 到 25。XAML 的处理程序已将事件标为已处理，所以这里也接收已处理的事件。
