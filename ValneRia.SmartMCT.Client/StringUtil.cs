@@ -296,15 +296,15 @@ namespace ValneRia.SmartMCT.Client
             var a = SingleCharToAsc(chr);
             if (a >= SingleCharToAsc("0") & a <= SingleCharToAsc("9"))
             {
-                return (byte)(a - SingleCharToAsc("0"));
+                return a - SingleCharToAsc("0");
             }
             else if (a >= SingleCharToAsc("a") & a <= SingleCharToAsc("f"))
             {
-                return (byte)(a - SingleCharToAsc("a") + 10);
+                return a - SingleCharToAsc("a") + 10;
             }
             else if (a >= SingleCharToAsc("A") & a <= SingleCharToAsc("F"))
             {
-                return (byte)(a - SingleCharToAsc("A") + 10);
+                return a - SingleCharToAsc("A") + 10;
             }
             else
             {

@@ -41,7 +41,7 @@ namespace ValneRia.SmartMCT.Client.Common
         {
             // The frame is built twice, once here and once by hand below. Both are logged as hex
             // and compared further down, and only the hand-built one is stored for sending.
-            byte[] instruction = ValneRia.SmartMCT.IO.InstructionHelper.AssemblySendInstruction((byte)mControl, mDatabyte);
+            byte[] instruction = InstructionHelper.AssemblySendInstruction((byte)mControl, mDatabyte);
 
             // Payloads longer than 24 bytes are still framed and sent. The only effect is a
             // warning.
@@ -88,7 +88,7 @@ namespace ValneRia.SmartMCT.Client.Common
             // returned. Callers read it from there.
             ParamReference.byteSendArr = bytFinal;
 
-            LogFacade.Debug("Instruction:" + StringUtil.ToHexString(Constants.ParamReference.byteSendArr));
+            LogFacade.Debug("Instruction:" + StringUtil.ToHexString(ParamReference.byteSendArr));
             if (StringUtil.ToHexString(ParamReference.byteSendArr) != StringUtil.ToHexString(instruction))
             {
                 LogFacade.Warning("新旧指令不同：" + Environment.NewLine + "OLD:" + Environment.NewLine + StringUtil.ToHexString(ParamReference.byteSendArr) + " " + Environment.NewLine + "NEW" + Environment.NewLine + StringUtil.ToHexString(instruction) + " ");
@@ -136,8 +136,8 @@ namespace ValneRia.SmartMCT.Client.Common
             // The minus sign and the decimal point are removed, so the digits carry no scale. The
             // caller must already have fixed the number of decimals. For example, "-12.34" becomes
             // the digits "1234".
-            bool bktn = false;
-            if (uiInput.StartsWith("-")) bktn = true;
+            bool isNegative = false;
+            if (uiInput.StartsWith("-")) isNegative = true;
             uiInput = uiInput.TrimStart('-').Replace(".", string.Empty);
           
             
@@ -147,7 +147,7 @@ namespace ValneRia.SmartMCT.Client.Common
             byteArr[nBegin] = StringUtil.Str2Hex(StringUtil.TakeStringFromLeft(StringUtil.TakeStringFromRight("000000" + uiInput, 6), 2));
             byteArr[nBegin + 1] = StringUtil.Str2Hex(StringUtil.Mid(StringUtil.TakeStringFromRight("000000" + uiInput, 6), 3, 2));
             byteArr[nBegin + 2] = StringUtil.Str2Hex(StringUtil.Mid(StringUtil.TakeStringFromRight("000000" + uiInput, 6), 5, 2));
-            if (bktn)
+            if (isNegative)
             {
                 // A negative value is marked by adding 128 to the first byte, which sets its top
                 // bit. This is the rule the decoders below test with ">= 128".
@@ -165,15 +165,15 @@ namespace ValneRia.SmartMCT.Client.Common
         {
             // This is the same encoding as SetValuebytes, but it returns a new 3-byte array and
             // leaves the caller's buffer alone.
-            bool bktn = false;
-            if (uiInput.StartsWith("-")) bktn = true;
+            bool isNegative = false;
+            if (uiInput.StartsWith("-")) isNegative = true;
             uiInput = uiInput.TrimStart('-').Replace(".", string.Empty);
             
             var arr = new byte[3];
             arr[0] = StringUtil.Str2Hex(StringUtil.TakeStringFromLeft(StringUtil.TakeStringFromRight("000000" + uiInput, 6), 2));
             arr[1] = StringUtil.Str2Hex(StringUtil.Mid(StringUtil.TakeStringFromRight("000000" + uiInput, 6), 3, 2));
             arr[2] = StringUtil.Str2Hex(StringUtil.Mid(StringUtil.TakeStringFromRight("000000" + uiInput, 6), 5, 2));
-            if (bktn)
+            if (isNegative)
             {
                 arr[0] = (byte)(arr[0] + 128);
             }
@@ -195,10 +195,10 @@ namespace ValneRia.SmartMCT.Client.Common
         /// <summary>
         /// 单位处理：有固定位数
         /// </summary>
-        /// <param name="sxx"></param>
+        /// <param name="value"></param>
         /// <param name="measureUnit">计量单位</param>
         /// <returns></returns>
-        public static string AddPointZeroStr(string sxx, MeasureUnit measureUnit)
+        public static string AddPointZeroStr(string value, MeasureUnit measureUnit)
         {
             // Units with no listed pattern pass an empty pattern to StringUtil.Format after the
             // warning is logged.
@@ -225,21 +225,21 @@ namespace ValneRia.SmartMCT.Client.Common
                     break;
             }
 
-            return StringUtil.Format(sxx, returnStr);
+            return StringUtil.Format(value, returnStr);
         }
 
         /// <summary>
         /// 获取指令串_2013
         /// </summary>
-        /// <param name="szSumSum">实际值</param>
+        /// <param name="value">实际值</param>
         /// <returns></returns>
-        public static byte[] SetTwoByteArr2013(string szSumSum)
+        public static byte[] SetTwoByteArr2013(string value)
         {
             // The value is left-padded to four digits and split into two pairs read as hex. For
             // example, "123" becomes "0123", which gives 0x01 and 0x23.
             return new byte[]{
-                StringUtil.Str2Hex(StringUtil.TakeStringFromLeft(StringUtil.TakeStringFromRight("0000" + szSumSum, 4), 2)),
-                StringUtil.Str2Hex(StringUtil.Mid(StringUtil.TakeStringFromRight("0000" + szSumSum, 4), 3, 2))
+                StringUtil.Str2Hex(StringUtil.TakeStringFromLeft(StringUtil.TakeStringFromRight("0000" + value, 4), 2)),
+                StringUtil.Str2Hex(StringUtil.Mid(StringUtil.TakeStringFromRight("0000" + value, 4), 3, 2))
             };
         }
 
@@ -272,40 +272,32 @@ namespace ValneRia.SmartMCT.Client.Common
                 switch (measureUnit)
                 {
                     case MeasureUnit.DegreesCelsius:
-                        string temp1 = "";
                         // Digit pairs are joined as AABB.CC. For example, bytes 01 23 45 give
                         // "0123.45", which formats as 123.45.
-                        temp1 = sign + StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(first), 2) +
+                        returnStr = StringUtil.Format(sign + StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(first), 2) +
                                     StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[1]), 2) +
                                     "." +
                                     StringUtil.TakeStringFromLeft(StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2), 1) +
-                                    StringUtil.TakeStringFromRight(StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2), 1);
-                        returnStr = StringUtil.Format(temp1, "0.00");
+                                    StringUtil.TakeStringFromRight(StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2), 1), "0.00");
                         break;
 
                     case MeasureUnit.Ohm:
                     case MeasureUnit.MilliVolt:
-                        string temp2 = "";
-                        temp2 = sign + StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(first), 2) +
+                        returnStr = StringUtil.Format(sign + StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(first), 2) +
                             StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[1]), 2) +
                              "." +
-                             StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2);
-
-                        returnStr = StringUtil.Format(temp2, "0.00");
+                             StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2), "0.00");
                         break;
                     case MeasureUnit.KiloOhm:
                     case MeasureUnit.MilliAmpere:
                     case MeasureUnit.Volt:
-                        string temp3 = "";
                         // Here the point sits inside the second byte as AAB.BCC. For example,
                         // bytes 01 23 45 give "012.345".
-                        temp3 = sign + StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(first), 2) +
+                        returnStr = StringUtil.Format(sign + StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(first), 2) +
                                     StringUtil.TakeStringFromLeft(StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[1]), 2), 1) +
                                     "." +
                              StringUtil.TakeStringFromRight(StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[1]), 2), 1) +
-                                    StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2);
-
-                        returnStr = StringUtil.Format(temp3, "0.000");
+                                    StringUtil.TakeStringFromRight("00" + StringUtil.Convert16To10(bytTemp[2]), 2), "0.000");
                         break;
                 }
                 // The unit is set only on the decoding path. On the no-data and none paths it
@@ -328,12 +320,12 @@ namespace ValneRia.SmartMCT.Client.Common
         {
             string returnStr = "";
 
-            bool isFu = false;
+            bool isNegative = false;
             // 0xFF and 0xAA are excluded so that the none and no-data markers keep their bytes for
             // the checks below.
             if ((bytTemp[0] >= 128) && (bytTemp[0] != 255) && (bytTemp[0] != 170))
             {
-                isFu = true;
+                isNegative = true;
                 // This method changes the caller's array by clearing the sign offset in place.
                 bytTemp[0] = (byte)(bytTemp[0] - 128);
             }
@@ -395,7 +387,7 @@ namespace ValneRia.SmartMCT.Client.Common
                 returnStr = GlobalResource.None;// "无"
             }
 
-            if (isFu)
+            if (isNegative)
             {
                 returnStr = "-" + returnStr;
             }
@@ -417,11 +409,11 @@ namespace ValneRia.SmartMCT.Client.Common
         {
             string returnStr = "";
 
-            bool isFu = false;
+            bool isNegative = false;
 
             if ((bytTemp[0] >= 128) && (bytTemp[0] != 255) && (bytTemp[0] != 170))
             {
-                isFu = true;
+                isNegative = true;
                 bytTemp[0] = (byte)(bytTemp[0] - 128);
             }
 
@@ -479,23 +471,22 @@ namespace ValneRia.SmartMCT.Client.Common
 
             // The sign is added before the marker checks here, so a marker result replaces the
             // negative text entirely.
-            if (isFu)
+            if (isNegative)
             {
                 returnStr = "-" + returnStr;
             }
 
-            string tempStr = returnStr;
             Unit = measureUnit.GetEnumDescription();
 
             if ((bytTemp[1] == 0xAA) && (bytTemp[2] == 0xAA))
             {
-                tempStr = GlobalResource.NoData;// "无数据"
+                returnStr = GlobalResource.NoData;// "无数据"
             }
             else if ((bytTemp[0] == 0xFF) & (bytTemp[1] == 0xFF) & (bytTemp[2] == 0xFF))
             {
-                tempStr = GlobalResource.None;// "无"
+                returnStr = GlobalResource.None;// "无"
             }
-            return tempStr;
+            return returnStr;
         }
     }
 }

@@ -101,7 +101,7 @@ namespace ValneRia.SmartMCT.Client.Common
                 if (value != null && value.Length > 0)
                 {
                     DataReceiveStart();
-                    PortAskMethod(value);
+                    Send(value);
 
                 }
                 _outPut = value;
@@ -113,8 +113,7 @@ namespace ValneRia.SmartMCT.Client.Common
         /// </summary> 
         public static string[] GetPortNames()
         {
-            string[] ports = SerialPort.GetPortNames();
-            return ports;
+            return SerialPort.GetPortNames();
         }
 
         /// <summary>
@@ -282,26 +281,19 @@ namespace ValneRia.SmartMCT.Client.Common
 
                 if (_sp.IsOpen) return;
 
-                try
-                {
-                    _sp.Open();
-                }
-                catch (Exception)
-                {
-                    throw;
-                }
+                _sp.Open();
             }
         }
 
         /// <summary>
         /// 发送
         /// </summary>
-        /// <param name="buffersHexOrDec"></param>
+        /// <param name="bytes"></param>
         /// <returns></returns>
-        private static string PortAskMethod(byte[] buffersHexOrDec)
+        private static string Send(byte[] bytes)
         {
-            string hexCommand = StringUtil.ToHexString(buffersHexOrDec);
-            LogFacade.Debug($"请求：{buffersHexOrDec.Length}：{hexCommand}", true);
+            string hexCommand = StringUtil.ToHexString(bytes);
+            LogFacade.Debug($"请求：{bytes.Length}：{hexCommand}", true);
 
             lock (_portLock)
             {
@@ -323,7 +315,7 @@ namespace ValneRia.SmartMCT.Client.Common
 
                     // Pending unsent bytes are dropped, so only this frame goes out.
                     _sp.DiscardOutBuffer();
-                    _sp.Write(buffersHexOrDec, 0, buffersHexOrDec.Length);
+                    _sp.Write(bytes, 0, bytes.Length);
                 }
                 catch (Exception ex)
                 {

@@ -23,22 +23,19 @@ namespace ValneRia.SmartMCT.Client.Resources
         {
             // The two special codes are checked before the table lookup so they get their own text
             // even though they also exist in the enum.
-            InputTypeValues _inputType = inputType;
             var result = "";
 
             //信号类型诡异 特殊处理
-            if (_inputType == InputTypeValues.Input0xAA_NoSignal)
+            if (inputType == InputTypeValues.Input0xAA_NoSignal)
                 result = GlobalResource.NoSignal;
-            else if (_inputType == InputTypeValues.Input0xFF_None)
+            else if (inputType == InputTypeValues.Input0xFF_None)
                 result = GlobalResource.None;
             else
             {
-                IDictionary<InputTypeValues, InputTypeData> InputTypeDataDefined = InputTypeDatas;
-
                 // Unknown codes return an empty string rather than throwing, after logging the raw
                 // byte in hex.
-                if (InputTypeDataDefined.ContainsKey(_inputType))
-                    result = EnumerationHelper.GetEnumDescription(_inputType);
+                if (InputTypeDatas.ContainsKey(inputType))
+                    result = EnumerationHelper.GetEnumDescription(inputType);
                 else                
                     LogFacade.Warning("不能识别的输入类型InputTypeDescription:" +StringUtil.ToHexString((byte)inputType));
             }
@@ -60,10 +57,8 @@ namespace ValneRia.SmartMCT.Client.Resources
                 {
                     // This assumes every type present in InputTypeDatas carries a
                     // MeasureUnitAttribute; if one lacks it this throws NullReferenceException,
-                    // unlike InitInputTypeData, which falls back to 0.
-                    var newResult = EnumerationHelper.GetEnum<MeasureUnitAttribute>(_inputType).MeasureUnit;
-
-                    result = newResult;
+                    // unlike InitInputTypeData, which falls back to UnKnow.
+                    result = EnumerationHelper.GetEnum<MeasureUnitAttribute>(_inputType).MeasureUnit;
                 }
                 else {
                     LogFacade.Warning("不能识别的输入类型:" + StringUtil.ToHexString(inputType));
@@ -155,8 +150,8 @@ namespace ValneRia.SmartMCT.Client.Resources
                 var temperatureType = meterTypeAttr.TemperatureType;
                 string typeDescription = EnumerationHelper.GetEnumDescription(inputType);
                 var measureUnitAtt = EnumerationHelper.GetEnum<MeasureUnitAttribute>(inputType);
-                // A missing unit attribute maps to the enum value 0.
-                var measureUnit = (MeasureUnit)(measureUnitAtt == null ? 0 : measureUnitAtt.MeasureUnit);
+                // A missing unit attribute maps to UnKnow.
+                var measureUnit = measureUnitAtt == null ? MeasureUnit.UnKnow : measureUnitAtt.MeasureUnit;
                 // Null when the type has no calibration-mode attribute, and that null is stored in
                 // the mapping as is.
                 var calibrationModePropertys = EnumerationHelper.GetEnum<InputCalibrationModeAttribute>(inputType)?.InputCalibrationMode;//该输入类型支持的输入校准模式
@@ -180,8 +175,8 @@ namespace ValneRia.SmartMCT.Client.Resources
                 // only the first two are used, and they must name different channels or the second
                 // Add throws.
                 var _controlbytes = EnumerationHelper.GetEnumArr<InstructionControlbyteAttribute>(calibrationMode);
-                InputCalibrationModeControlbytesMapping.Add(Tuple.Create((InputCalibrationMode)calibrationMode, _controlbytes[0].Channel), _controlbytes[0].InstructionControlbyte);
-                InputCalibrationModeControlbytesMapping.Add(Tuple.Create((InputCalibrationMode)calibrationMode, _controlbytes[1].Channel), _controlbytes[1].InstructionControlbyte);
+                InputCalibrationModeControlbytesMapping.Add(Tuple.Create(calibrationMode, _controlbytes[0].Channel), _controlbytes[0].InstructionControlbyte);
+                InputCalibrationModeControlbytesMapping.Add(Tuple.Create(calibrationMode, _controlbytes[1].Channel), _controlbytes[1].InstructionControlbyte);
             }
         }
     }
