@@ -15,9 +15,9 @@ namespace ValneRia.SmartMCT.Client
         /// </summary>
         private static DispatcherTimer AutoRead = new DispatcherTimer() { Tag = "自动读取仪表信息" };
         private static DispatcherTimer StopAutoRead = new DispatcherTimer() { Tag = "关闭自动读取" };
-        private static DispatcherTimer Temper = new DispatcherTimer() { Tag = "输出校准, 其他设置" };
+        private static DispatcherTimer OutputSetup = new DispatcherTimer() { Tag = "输出校准, 其他设置" };
         private static DispatcherTimer Timer_Canshu = new DispatcherTimer() { Tag = "温度变送器， 配电隔离器, 超量程，继电器报警" };
-        private static DispatcherTimer Timer_XiaoZhun = new DispatcherTimer() { Tag = "输入校准" };
+        private static DispatcherTimer Timer_InputCalibration = new DispatcherTimer() { Tag = "输入校准" };
         private static DispatcherTimer Timer2 = new DispatcherTimer() { Tag = "当数据稳定后，停止读写" };
 
         /// <summary>
@@ -33,9 +33,9 @@ namespace ValneRia.SmartMCT.Client
         static MyTimer()
         {
             MyTimerPairs.Add(MyTimerEnum.AutoRead, AutoRead);
-            MyTimerPairs.Add(MyTimerEnum.OutputSetup, Temper);
+            MyTimerPairs.Add(MyTimerEnum.OutputSetup, OutputSetup);
             MyTimerPairs.Add(MyTimerEnum.Timer_Canshu, Timer_Canshu);
-            MyTimerPairs.Add(MyTimerEnum.Timer_InputCalibration, Timer_XiaoZhun);
+            MyTimerPairs.Add(MyTimerEnum.Timer_InputCalibration, Timer_InputCalibration);
             MyTimerPairs.Add(MyTimerEnum.Timer2, Timer2);
         }
 

@@ -37,13 +37,13 @@ namespace ValneRia.SmartMCT.Client.Business
         {
             var timerCanShu = MyTimer.MyTimerPairs[MyTimerEnum.Timer_Canshu];
             var timerAutoRead = MyTimer.MyTimerPairs[MyTimerEnum.AutoRead];
-            var timerTemper = MyTimer.MyTimerPairs[MyTimerEnum.OutputSetup];
+            var timerOutputSetup = MyTimer.MyTimerPairs[MyTimerEnum.OutputSetup];
             var timerInputCalibration = MyTimer.MyTimerPairs[MyTimerEnum.Timer_InputCalibration];
             var timerTwo = MyTimer.MyTimerPairs[MyTimerEnum.Timer2];
 
-            SetTimerTick(timerCanShu, MyTimerEnum.Timer_Canshu, Timer_Canshu_Tick2);
+            SetTimerTick(timerCanShu, MyTimerEnum.Timer_Canshu, Timer_Canshu_Tick);
             SetTimerTick(timerInputCalibration, MyTimerEnum.Timer_InputCalibration, Timer_InputCalibration_Ticker);
-            SetTimerTick(timerTemper, MyTimerEnum.OutputSetup, Temper_Tick);
+            SetTimerTick(timerOutputSetup, MyTimerEnum.OutputSetup, OutputSetup_Tick);
             SetTimerTick(timerTwo, MyTimerEnum.Timer2, Timer2_Tick);
             SetAutoReadTick(timerAutoRead);
         }
@@ -181,7 +181,7 @@ namespace ValneRia.SmartMCT.Client.Business
             MainWinParameter.Status_Receive = 1;
         }
 
-        private void Temper_Tick(object sender, EventArgs e)
+        private void OutputSetup_Tick(object sender, EventArgs e)
         {
             if (!SerialPortUtility.IsOpen)
             {
@@ -265,7 +265,7 @@ namespace ValneRia.SmartMCT.Client.Business
             }
         }
 
-        private void Timer_Canshu_Tick2(object sender, EventArgs e)
+        private void Timer_Canshu_Tick(object sender, EventArgs e)
         {
             if (!SerialPortUtility.IsOpen)
             {
@@ -357,7 +357,7 @@ namespace ValneRia.SmartMCT.Client.Business
                     }
                     break;
                 // Cold calibration sends nothing from this timer. Its commands come from
-                // Temper_Tick.
+                // OutputSetup_Tick.
                 case FunctionViews.ColdCalibration:
                 default:
                     break;
