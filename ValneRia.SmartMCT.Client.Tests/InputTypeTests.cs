@@ -16,7 +16,7 @@ namespace ValneRia.SmartMCT.Client.Tests
             Assert.Equal(-1m, InputTypeValues.Input0xAA_NoSignal.Limits().Min);
             Assert.Equal(-200m, InputTypeValues.Input0x09_PT100.Limits().Min);
             Assert.Equal(21.000m, InputTypeValues.Input0x0F_4_20mA.Limits().Max);
-            Assert.Equal(400m, InputTypeValues.Input0x04_B.getRestrictedValue().Min);
+            Assert.Equal(400m, InputTypeValues.Input0x04_B.GetRestrictedValue().Min);
         }
 
         [Theory]

@@ -135,7 +135,7 @@ namespace ValneRia.SmartMCT.Client
                 case InputTypeValues.Input0x21_0_400Ω:
                     return new MaxMinLimit() { Min = 0m, Max = 400 };
 
-                case InputTypeValues.Input0X27_L:
+                case InputTypeValues.Input0x27_L:
                     return new MaxMinLimit() { Min = 0, Max = 800 };
 
                 default:
@@ -148,7 +148,7 @@ namespace ValneRia.SmartMCT.Client
         /// as K, B, J, T, Pt100X, Pt1000 and the WuLai and L types, it differs from Limits, so keep
         /// the two tables separate when changing either.
         /// </summary>
-        public static MaxMinLimit getRestrictedValue(this InputTypeValues inputType)
+        public static MaxMinLimit GetRestrictedValue(this InputTypeValues inputType)
         {
             switch (inputType)
             {
@@ -226,7 +226,7 @@ namespace ValneRia.SmartMCT.Client
                     return new MaxMinLimit() { Min = 0m, Max = 2315 };
                 case InputTypeValues.Input0x21_0_400Ω:
                     return new MaxMinLimit() { Min = 0, Max = 400 };
-                case InputTypeValues.Input0X27_L:
+                case InputTypeValues.Input0x27_L:
                     return new MaxMinLimit() { Min = -100, Max = 800 };
 
                 default:

@@ -317,7 +317,7 @@ namespace ValneRia.SmartMCT.Client
         public static int StringLength(string str)
         {
             // Returns 0 for null.
-            return (str ?? "")?.Length ?? 0;
+            return (str ?? "").Length;
         }
 
         /// <summary>

@@ -941,7 +941,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         [MeasureUnit(MeasureUnit.DegreesCelsius)]
         [InputCalibrationMode(InputCalibrationMode.Input70mV)]
         [Description("Type L (NiCr-CuNi) GOST R8.585")]
-        Input0X27_L = 0X27,
+        Input0x27_L = 0x27,
 
         /// <summary>
         ///  无数据
@@ -974,7 +974,7 @@ namespace ValneRia.SmartMCT.Client.Constants
         /// 无
         /// </summary>
         [Description("None")]
-        Output0x0_None = 0x00,
+        Output0x00_None = 0x00,
 
         /// <summary>
         ///  0-10mA

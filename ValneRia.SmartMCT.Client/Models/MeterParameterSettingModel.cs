@@ -58,7 +58,7 @@ namespace ValneRia.SmartMCT.Client.Models
                     return;
                 }
 
-                var rslt = _inputTypeC1.getRestrictedValue();
+                var rslt = _inputTypeC1.GetRestrictedValue();
                 // The label language follows the current culture: zh, ru, and English for any
                 // other culture.
                 if (CultureInfo.CurrentCulture.Name.StartsWith("zh"))
@@ -233,7 +233,7 @@ namespace ValneRia.SmartMCT.Client.Models
                     return;
                 }
 
-                var rslt = _inputTypeC2.getRestrictedValue();
+                var rslt = _inputTypeC2.GetRestrictedValue();
                 if (CultureInfo.CurrentCulture.Name.StartsWith("zh"))
                 {
                     RestrictedValueC2 = $"(测量范围:{rslt.Min} ~ {rslt.Max} {LowerUpperValueMeasureUnitNameC2})"; ;

@@ -72,7 +72,7 @@ namespace ValneRia.SmartMCT.Client.Resources
         /// 根据输入类型识别下位机类型
         /// </summary>
         /// <param name="inputType"></param>
-        public static MeterType MetertTypeRecognition(byte inputType)
+        public static MeterType MeterTypeRecognition(byte inputType)
         {
             MeterType meterType = MeterType.UnKnown;
             // A byte outside the table makes the indexer throw KeyNotFoundException; the catch
@@ -83,7 +83,7 @@ namespace ValneRia.SmartMCT.Client.Resources
             }
             catch
             {
-                LogFacade.Warning("MetertTypeRecognition 不能识别的输入类型：" + StringUtil.ToHexString(inputType));
+                LogFacade.Warning("MeterTypeRecognition 不能识别的输入类型：" + StringUtil.ToHexString(inputType));
             }
 
             // Logged on every call, including failed ones, so each lookup leaves a trace of the
@@ -102,7 +102,7 @@ namespace ValneRia.SmartMCT.Client.Resources
             {
                 // A mismatch is only logged; the temperature type is still read from the table and
                 // returned.
-                if (MetertTypeRecognition(inputType) != MeterType.TempTransmitter)
+                if (MeterTypeRecognition(inputType) != MeterType.TempTransmitter)
                     LogFacade.Warning("TemperatureTypeRecognition 逻辑错误，非温度变送器在获取温度变送器类型：" + StringUtil.ToHexString(inputType));
 
                 //温度变送器类型tmpTemperatureType

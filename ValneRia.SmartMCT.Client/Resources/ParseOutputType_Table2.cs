@@ -42,7 +42,7 @@ namespace ValneRia.SmartMCT.Client.Resources
             {
                 // The "none" and "no signal" codes have no unit and keep UnKnow. Every other code
                 // reads its unit from its MeasureUnitAttribute; a code without one keeps UnKnow.
-                case OutputTypeValues.Output0x0_None:
+                case OutputTypeValues.Output0x00_None:
                     break;
                 case OutputTypeValues.Output0xAA_NoSignal:
                     break;

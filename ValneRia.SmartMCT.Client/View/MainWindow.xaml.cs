@@ -436,7 +436,7 @@ namespace ValneRia.SmartMCT.Client.View
                 MainWinParameter.versionNumber = DataTransferHelper.GetSoftwareVersion(version);
             }
 
-            var meterType = ParseInputType_Table1.MetertTypeRecognition((byte)MainWinParameter.Channel[0].InputTypebyte);
+            var meterType = ParseInputType_Table1.MeterTypeRecognition((byte)MainWinParameter.Channel[0].InputTypebyte);
             var temperatureType = meterType == MeterType.TempTransmitter
                 ? ParseInputType_Table1.TemperatureTypeRecognition((byte)MainWinParameter.Channel[0].InputTypebyte)
                 : TemperatureType.UnKnown;
