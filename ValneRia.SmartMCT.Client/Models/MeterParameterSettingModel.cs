@@ -33,13 +33,9 @@ namespace ValneRia.SmartMCT.Client.Models
                 // The unit name is set first because the range text at the end embeds it.
                 LowerUpperValueMeasureUnitNameC1 = GetMeasureUnit(value);
 
-                var mask = "";
-
                 MaxMinLimit valueLimits = _inputTypeC1.Limits();
-                {
-                    // The mask is always set to an empty string here.
-                    LowerUpperMaskC1 = mask;
-                }
+                // The mask is always set to an empty string here.
+                LowerUpperMaskC1 = "";
 
                 // The bounds are set to "0" and then to the limits, so listeners see two changes
                 // for each bound.
@@ -63,15 +59,15 @@ namespace ValneRia.SmartMCT.Client.Models
                 // other culture.
                 if (CultureInfo.CurrentCulture.Name.StartsWith("zh"))
                 {
-                    RestrictedValueC1 = $"(测量范围:{rslt.Min} ~ {rslt.Max} {LowerUpperValueMeasureUnitNameC1})"; ;
+                    RestrictedValueC1 = $"(测量范围:{rslt.Min} ~ {rslt.Max} {LowerUpperValueMeasureUnitNameC1})";
                 }
                 else if(CultureInfo.CurrentCulture.Name.StartsWith("ru"))
                 {
-                    RestrictedValueC1 = $"(диапазон измерений:{rslt.Min} ~ {rslt.Max} {LowerUpperValueMeasureUnitNameC1})"; ;
+                    RestrictedValueC1 = $"(диапазон измерений:{rslt.Min} ~ {rslt.Max} {LowerUpperValueMeasureUnitNameC1})";
                 }
                 else
                 {
-                    RestrictedValueC1 = $"(measurement range:{rslt.Min} ~ {rslt.Max} {LowerUpperValueMeasureUnitNameC1})"; ;
+                    RestrictedValueC1 = $"(measurement range:{rslt.Min} ~ {rslt.Max} {LowerUpperValueMeasureUnitNameC1})";
                 }
             }
         }
@@ -81,9 +77,9 @@ namespace ValneRia.SmartMCT.Client.Models
         private string GetMeasureUnit(InputTypeValues input)
         {
             var m = "";
-            var meaureunit = input.Unit();
-            if (meaureunit != MeasureUnit.UnKnow)
-                m = EnumerationHelper.GetEnumDescription(meaureunit);
+            var measureUnit = input.Unit();
+            if (measureUnit != MeasureUnit.UnKnow)
+                m = EnumerationHelper.GetEnumDescription(measureUnit);
             return m;
         }
         public OutputTypeValues Output1TypeC1
@@ -216,11 +212,8 @@ namespace ValneRia.SmartMCT.Client.Models
                 // Same sequence as InputTypeC1, except that the bounds are reset to "0" before the
                 // unit name is set.
                 LowerUpperValueMeasureUnitNameC2 = GetMeasureUnit(_inputTypeC2);
-                var mask = "";
                 MaxMinLimit valueLimits = _inputTypeC2.Limits();
-                {
-                    LowerUpperMaskC2 = mask;
-                }
+                LowerUpperMaskC2 = "";
                 LowerValueC2 = valueLimits.Min.ToString();
                 UpperValueC2 = valueLimits.Max.ToString();
                 MinValueC2 = valueLimits.Min;
@@ -236,15 +229,15 @@ namespace ValneRia.SmartMCT.Client.Models
                 var rslt = _inputTypeC2.GetRestrictedValue();
                 if (CultureInfo.CurrentCulture.Name.StartsWith("zh"))
                 {
-                    RestrictedValueC2 = $"(测量范围:{rslt.Min} ~ {rslt.Max} {LowerUpperValueMeasureUnitNameC2})"; ;
+                    RestrictedValueC2 = $"(测量范围:{rslt.Min} ~ {rslt.Max} {LowerUpperValueMeasureUnitNameC2})";
                 }
                 else if (CultureInfo.CurrentCulture.Name.StartsWith("ru"))
                 {
-                    RestrictedValueC2 = $"(диапазон измерений:{rslt.Min} ~ {rslt.Max} {LowerUpperValueMeasureUnitNameC2})"; ;
+                    RestrictedValueC2 = $"(диапазон измерений:{rslt.Min} ~ {rslt.Max} {LowerUpperValueMeasureUnitNameC2})";
                 }
                 else
                 {
-                    RestrictedValueC2 = $"(measurement range:{rslt.Min} ~ {rslt.Max} {LowerUpperValueMeasureUnitNameC2})"; ;
+                    RestrictedValueC2 = $"(measurement range:{rslt.Min} ~ {rslt.Max} {LowerUpperValueMeasureUnitNameC2})";
                 }
 
             }
