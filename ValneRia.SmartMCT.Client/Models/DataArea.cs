@@ -88,7 +88,7 @@ namespace ValneRia.SmartMCT.Client.Models
                 // SignSetDI. Until two bytes are present it stays -1, so the block cannot be full.
                 return bytes =>
                 {
-                    return bytes.Length >= 2 ? MeterSettings.SignSetDI(bytes[1]) : -1;
+                    return bytes.Length >= DataBlock.DATA_ID_LENGTH ? MeterSettings.SignSetDI(bytes[1]) : DataBlock.BlockValueLength_DEFAULT;
                 };
             }
             else if (DataReturnType == DataReturnType.WriteReturn)

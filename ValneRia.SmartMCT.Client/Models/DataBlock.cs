@@ -38,13 +38,13 @@ namespace ValneRia.SmartMCT.Client.Models
         public byte[] Blockbytes => thisDataBlock.ToArray();
 
         //写入结果是否成功
-        public bool? IsWriteSuccesful { get; set; }
+        public bool? IsWriteSuccessful { get; set; }
 
         //写入结果提示信息
         public string WriteMessage { get; set; }
 
         //块中value的bytes
-        public byte[] Valuebytes => BlockValueLength == BlockValueLength_DEFAULT ? new byte[0] : thisDataBlock.Skip(2).ToArray();
+        public byte[] Valuebytes => BlockValueLength == BlockValueLength_DEFAULT ? new byte[0] : thisDataBlock.Skip(DATA_ID_LENGTH).ToArray();
 
         public bool IsFull => BlockLength == thisDataBlock.Count;
 
