@@ -51,7 +51,7 @@ namespace ValneRia.SmartMCT.Client.View
         private void CmdYiPei_Click(object sender, RoutedEventArgs e)
         {
             MainWinParameter.CmdShuChuIndex = 30;
-            MainWinParameter.OtherSettingSelectedChannel = (SingleOrDualChannel)(cboTongdao.SelectedIndex == 0 ? (byte)SingleOrDualChannel.First : (byte)SingleOrDualChannel.Second);
+            MainWinParameter.OtherSettingSelectedChannel = cboTongdao.SelectedIndex == 0 ? SingleOrDualChannel.First : SingleOrDualChannel.Second;
             MainWinParameter.bWaitShuChu = false;
             //启动定时器
             MyTimer.Start(MyTimerEnum.OutputSetup);

@@ -193,7 +193,7 @@ namespace ValneRia.SmartMCT.Client.View
             {
                 // The whole pasted text must parse with the same number styles as the LostFocus
                 // handler, which then reformats it.
-                if (double.TryParse((string)(e.DataObject.GetData(typeof(String)) as String), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out var result))
+                if (double.TryParse(e.DataObject.GetData(typeof(string)) as string, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out var result))
                 {
                     return;
                 }

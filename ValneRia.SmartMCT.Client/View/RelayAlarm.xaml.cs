@@ -314,7 +314,7 @@ namespace ValneRia.SmartMCT.Client.View
             {
                 // Pasted text must parse as a whole number string under NumberStyles.Any. Anything
                 // else, including non-text data, cancels the paste.
-                if (double.TryParse((string)(e.DataObject.GetData(typeof(String)) as String), NumberStyles.Any, CultureInfo.CurrentCulture, out var result))
+                if (double.TryParse(e.DataObject.GetData(typeof(string)) as string, NumberStyles.Any, CultureInfo.CurrentCulture, out var result))
                 {
                     return;
                 }
