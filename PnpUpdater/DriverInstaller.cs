@@ -26,14 +26,12 @@ namespace PnpUpdater
             uint INSTALLFLAG_FORCE = 0x00000001;
             
             // A zero reboot pointer means no reboot status is handed back.
-            bool bRet = UpdateDriverForPlugAndPlayDevices(
+            return UpdateDriverForPlugAndPlayDevices(
                 IntPtr.Zero,
                 hardwareId,
                 infPath,
                 INSTALLFLAG_FORCE,
                 IntPtr.Zero);
-            
-            return bRet;
         }
 
         public static bool UpdateDriver()
